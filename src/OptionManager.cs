@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no logic; Start is empty.
+/// </summary>
+public class OptionManager : MonoBehaviour
+{
+    void Start()
+    {
+    }
+}
