@@ -73,9 +73,10 @@ public class Inventory : MonoBehaviour
     }
 
     /// <summary>
-    /// Puts unit id into the first empty slot, or shows textInfo[14] when the bag is full.
-    /// randomAB rolls its extra stats. A grade of 0 rolls the grade; mix raises the given grade by
-    /// one, for the unit a mix box makes. itemLock is the lock it comes with.
+    /// Puts unit id into the first empty slot, or shows textInfo[14] when the bag is full (GambleData
+    /// checks first and shows textInfo[9]). randomAB rolls its extra stats. A grade of 0 rolls the
+    /// grade, for a unit coming in from the field; mix raises the given grade by one, for the unit a
+    /// mix box makes. itemLock is the lock it comes with.
     /// </summary>
     public void AddItem(int id, bool randomAB, bool mix, int grade, int itemLock)
     {
@@ -86,6 +87,11 @@ public class Inventory : MonoBehaviour
                 if (grade == 0)
                 {
                     grade = RandomGrade();
+                    // The summon bonus (an ad reward) raises a rolled grade by one for 300 s.
+                    if (CashShopManager.instance.summonBonusTime > 0)
+                    {
+                        grade++;
+                    }
                 }
                 if (mix)
                 {

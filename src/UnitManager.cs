@@ -44,22 +44,18 @@ public class UnitManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Sells the member of this unit number from the field for its level row's pluscost in gold,
-    /// then rebuilds the level rows.
+    /// Sells the member of this unit number: it leaves the field and the members for good (as its
+    /// member row's RemoveButton does), pays its level row's pluscost in gold and rebuilds the rows.
     /// </summary>
     public void UnitSell(int unitNum)
     {
-        GameObject[] units = SaveUnits;
-        for (int i = 0; i < units.Length; i++)
+        for (int i = 0; i < UpgradeManager.instance.UpgradeDatas.Count; i++)
         {
-            if (units[i].GetComponent<PlayerParams>().unitNum == unitNum)
+            UpgradeData member = UpgradeManager.instance.UpgradeDatas[i].GetComponent<UpgradeData>();
+            if (member.id == unitNum)
             {
-                GameObject newEffect = EffectList.instance.summonEffect.GetPooledObject();
-                newEffect.SetActive(true);
-                newEffect.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 200);
-                newEffect.transform.position = new Vector3(units[i].transform.position.x, units[i].transform.position.y + 0.5f, units[i].transform.position.z);
-                newEffect.transform.localScale = Vector3.one;
-                units[i].SetActive(false);
+                member.RemoveButton();
+                break;
             }
         }
         CostManager.instance.AddToGold(LevelManager.instance.List[unitNum].pluscost);

@@ -1,9 +1,85 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// The "Game" scene. Its parts are built in the order their Start methods must run: the texts and
+/// the screens first, then the field, the units, the skills and the town.
+/// </summary>
 public static partial class Scenes
 {
+    // Objects that several parts of the scene join to.
+    static Transform canvas;
+    static UIManager ui;
+
     static void GameScene()
     {
+        canvas = Build.Obj("Canvas").transform;
+        GameCore();
+        GameField();
+        GameUnits();
+        GameSkills();
+        GameTown();
+    }
+
+    /// <summary>A pool of copies of the prefab, as an ObjectPooler object in the scene holds them.</summary>
+    static ObjectPooler Pool(string name, GameObject prefab, int amount, Transform parent = null)
+    {
+        ObjectPooler pool = Build.Add<ObjectPooler>(name, parent);
+        pool.pooledObject = prefab;
+        pool.pooledAmount = amount;
+        return pool;
+    }
+
+    /// <summary>
+    /// A floating number or message: a Text child, and a clip whose event hides it again after a
+    /// second, as its animation does in the engine.
+    /// </summary>
+    static GameObject Popup(string name)
+    {
+        GameObject popup = Build.Obj(name);
+        Build.Add<Text>("Text", popup.transform);
+        popup.AddComponent<Close>();
+        popup.AddComponent<Animator>().AddClip(name, 1.2f, (1f, "CloseScreen"));
+        return Engine.Prefab(popup);
+    }
+
+    /// <summary>Texts, sound, wallet, screens, camera and ads.</summary>
+    static void GameCore()
+    {
+        Build.Fill(Build.Add<TranslationManager>("TranslationManager", canvas));
+
+        SoundManager sound = Build.Add<SoundManager>("SoundManager");
+        Build.Fill(sound);
+
+        Camera camera = Build.Add<Camera>("Main Camera");
+        camera.gameObject.tag = "MainCamera";
+        camera.orthographicSize = 9.6f;
+        camera.transform.localPosition = new Vector3(0f, 0f, -10f);
+
+        ui = Build.Add<UIManager>("UIManager", canvas);
+        ui.screenOpenPos = Build.Obj("screenOpenPos", canvas).transform;
+        ui.screenClosePos = Build.Obj("screenClosePos", canvas).transform;
+        ui.screenClosePos.localPosition = new Vector3(0f, -3000f, 0f);
+        string[] menus = { "MainScreen", "UpgradeScreen", "BagScreen", "SkillScreen", "CashShopScreen" };
+        ui.Screen = new GameObject[menus.Length];
+        ui.Screenis = new bool[menus.Length];
+        for (int i = 0; i < menus.Length; i++)
+        {
+            ui.Screen[i] = Build.Obj(menus[i], canvas);
+        }
+        Build.Fill(ui);
+        ui.reviewButtonScreen.SetActive(true);
+        foreach (GameObject screen in new[] { ui.ExitScreen, ui.OptionScreen, ui.reviewScreen, ui.L_SelectReCheckScreen })
+        {
+            Build.Add<Close>("Cancel", screen.transform).thisScreen = screen;
+        }
+
+        CostManager cost = Build.Add<CostManager>("CostManager", canvas);
+        cost.plusGolds = Pool("plusGolds", Popup("plusGold"), 5);
+        cost.plusDias = Pool("plusDias", Popup("plusDia"), 2);
+        Build.Fill(cost);
+
+        Build.Add<ADManager>("ADManager");
+        Build.Add<OptionManager>("OptionManager");
     }
 }

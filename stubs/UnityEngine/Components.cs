@@ -34,6 +34,7 @@ namespace UnityEngine
         }
 
         readonly Dictionary<string, Clip> clips = new Dictionary<string, Clip>();
+        string defaultState;
         float stateTime;
         public float speed { get; set; } = 1f;
         /// <summary>Hook: the state last played.</summary>
@@ -47,6 +48,14 @@ namespace UnityEngine
             Clip clip = new Clip { length = length };
             clip.events.AddRange(events);
             clips[stateName] = clip;
+            if (defaultState == null) defaultState = stateName;
+        }
+
+        /// <summary>As in the engine, an object shown again starts over in its default state.</summary>
+        internal void Rewind()
+        {
+            state = defaultState;
+            stateTime = 0f;
         }
 
         public void Play(string stateName)
@@ -60,6 +69,7 @@ namespace UnityEngine
 
         internal void Advance(float dt)
         {
+            if (state == null) state = defaultState;
             if (state == null || !clips.TryGetValue(state, out Clip clip)) return;
             string playing = state;
             float from = stateTime;

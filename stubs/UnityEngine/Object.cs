@@ -70,7 +70,14 @@ namespace UnityEngine
         {
             if (active == value) return;
             active = value;
-            if (value) Engine.AwakeTree(this);
+            if (!value)
+            {
+                Engine.StopCoroutines();
+                return;
+            }
+            foreach (Component c in components)
+                if (c is Animator a) a.Rewind();
+            Engine.AwakeTree(this);
         }
 
         public bool CompareTag(string tag) { return this.tag == tag; }
