@@ -57,6 +57,7 @@ public class AbilityReceive : MonoBehaviour
         {
             if (diaCost <= CostManager.instance.diacost)
             {
+                CostManager.instance.SubToDia(diaCost);
                 upgradeData.ranGrade++;
 
                 upgradeData.AbilityReceiveButton();

@@ -113,6 +113,23 @@ public class Inventory : MonoBehaviour
     }
 
     /// <summary>
+    /// The sell button of the sell screen: pays the gold that RemoveThisItemDataScreen showed for
+    /// curItemData, empties its slot and saves the bag.
+    /// </summary>
+    public void SellItemData()
+    {
+        SoundManager.instance.UIButtonSound();
+        ItemData data = curItemData.GetComponent<ItemData>();
+        CostManager.instance.AddToGold(data.gold);
+        items[data.slot] = new Item();
+        data.RemoveThisItemData();
+        curslotAmount--;
+        UIManager.instance.curBagSlot.text = "" + Mathf.Round(curslotAmount);
+        SaveInventory();
+        UIManager.instance.UnitSellScreen.SetActive(false);
+    }
+
+    /// <summary>
     /// Saves every slot: the unit id, or 0 for an empty slot, and through ReceiveAB the grade,
     /// extra stats and lock. An entry already cleared in items is skipped even if its object is
     /// still waiting to be destroyed.

@@ -372,6 +372,7 @@ public class SkillManager : MonoBehaviour
                         AddskillItem(k, false);
                     }
                 }
+                Save();
             }
             else
             {

@@ -149,6 +149,7 @@ public class UpgradeData : MonoBehaviour
             params3.maxHpPlusReceive = hpPlus;
             params3.HPReReceive = hpRe;
             params3.InitParams();
+            params3.PlusLevelUpdate();
             if (params3.godTier != null)
             {
                 params3.godTier.SetActive(ranGrade == 7);

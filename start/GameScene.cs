@@ -31,13 +31,13 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// A floating number or message: a Text child, and a clip whose event hides it again after a
+    /// A floating number or message: a Text, and a clip whose event hides it again after a
     /// second, as its animation does in the engine.
     /// </summary>
     static GameObject Popup(string name)
     {
         GameObject popup = Build.Obj(name);
-        Build.Add<Text>("Text", popup.transform);
+        popup.AddComponent<Text>(); // on the object itself: callers fill it while it is still hidden
         popup.AddComponent<Close>();
         popup.AddComponent<Animator>().AddClip(name, 1.2f, (1f, "CloseScreen"));
         return Engine.Prefab(popup);
@@ -77,6 +77,13 @@ public static partial class Scenes
         CostManager cost = Build.Add<CostManager>("CostManager", canvas);
         cost.plusGolds = Pool("plusGolds", Popup("plusGold"), 5);
         cost.plusDias = Pool("plusDias", Popup("plusDia"), 2);
+        // The messages show inside their panels, so they go when a panel hides.
+        cost.infoScreen = Build.Obj("infoScreen", cost.transform, false);
+        cost.infoText = Build.Add<Text>("infoText", cost.infoScreen.transform);
+        cost.notEnoughScreen = Build.Obj("notEnoughScreen", cost.transform, false);
+        cost.notEnoughText = Build.Add<Text>("notEnoughText", cost.notEnoughScreen.transform);
+        cost.aniTextScreen = Build.Obj("aniTextScreen", cost.transform, false);
+        cost.aniText = Build.Add<Text>("aniText", cost.aniTextScreen.transform);
         Build.Fill(cost);
 
         Build.Add<ADManager>("ADManager");

@@ -51,7 +51,6 @@ namespace UnityEngine
             if (defaultState == null) defaultState = stateName;
         }
 
-        /// <summary>As in the engine, an object shown again starts over in its default state.</summary>
         internal void Rewind()
         {
             state = defaultState;

@@ -75,9 +75,17 @@ namespace UnityEngine
                 Engine.StopCoroutines();
                 return;
             }
-            foreach (Component c in components)
-                if (c is Animator a) a.Rewind();
+            Rewind(this);
             Engine.AwakeTree(this);
+        }
+
+        /// <summary>As in the engine, the animators of an object shown again start over.</summary>
+        static void Rewind(GameObject go)
+        {
+            foreach (Component c in go.components)
+                if (c is Animator a) a.Rewind();
+            foreach (Transform child in go.transform.children)
+                if (child.gameObject.active) Rewind(child.gameObject);
         }
 
         public bool CompareTag(string tag) { return this.tag == tag; }

@@ -1,0 +1,206 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SkillsTests
+{
+    /// <summary>Fresh saves holding the given keys, then into the "Game" scene in English.</summary>
+    static void Game(params (string key, int value)[] saves)
+    {
+        Play.Launch();
+        foreach ((string key, int value) in saves) PlayerPrefs.SetInt(key, value);
+        Play.Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 1");
+    }
+
+    /// <summary>Saves that hold these skills (id, level) in the first slots, as a reroll leaves them.</summary>
+    static (string, int)[] Held(params (int id, int level)[] skills)
+    {
+        var saves = skills.SelectMany((s, i) => new[] { ("SkillManager" + i, s.id), ("SkillAmount" + i, 1), ("Skill_Level" + s.id, s.level) }).ToList();
+        saves.Add(("Skill_skillLimit", skills.Length));
+        return saves.ToArray();
+    }
+
+    static SkillData[] Items()
+    {
+        return SkillManager.instance.Skillslots.Select(s => s.GetComponentInChildren<SkillData>()).Where(d => d != null).ToArray();
+    }
+
+    static (int, string)[] Shown()
+    {
+        return Items().Select(d => (d.id, d.levelText.text)).ToArray();
+    }
+
+    static void Reroll()
+    {
+        Play.Do("tap SkillResetButton", "tap SkillResetYes");
+    }
+
+    static Color Band(int level)
+    {
+        int[] tops = { 15, 30, 45, 60, 75, 99, 100 };
+        Color32[] colors = { new Color32(255, 255, 255, 255), new Color32(142, 203, 46, 255), new Color32(248, 214, 92, 255),
+            new Color32(61, 120, 230, 255), new Color32(110, 97, 229, 255), new Color32(255, 119, 66, 255), new Color32(200, 31, 61, 255) };
+        return colors[tops.ToList().FindIndex(t => level <= t)];
+    }
+
+    [Fact]
+    public void RerollOpensSlotsShowsSkillsAndKeepsThemAfterRestart()
+    {
+        Game(("Dia", 200), ("StageGradeLimit", 3));
+        Reroll();
+        Assert.Single(Items());
+        Assert.Equal(180, CostManager.instance.diacost);
+        Assert.Equal(TranslationManager.instance.textInfo[16], CostManager.instance.infoText.text);
+        for (int i = 0; i < 6; i++) Reroll();
+        Assert.Equal(6, Items().Length);
+        Assert.Equal(60, CostManager.instance.diacost);
+
+        foreach (SkillData d in Items())
+        {
+            int level = SkillManager.instance.Skills[d.slot].Level;
+            Assert.Equal(TranslationManager.instance.skillName[d.id], d.titleText.text);
+            Assert.Equal(TranslationManager.instance.skillDescription[d.id], d.skillDescription.text);
+            Assert.Equal(level.ToString(), d.levelText.text);
+            Assert.Equal(d.id >= 11 ? "" : (level * 10).ToString(), d.mpText.text);
+            Assert.Equal(Band(level), d.SkillIcon.GetComponent<UnityEngine.UI.Image>().color);
+            Assert.True(GameObject.Find("SkillButton" + d.id).activeSelf);
+        }
+        Assert.Contains(Items(), d => d.levelText.text != "1");
+
+        (int, string)[] before = Shown();
+        Play.Launch(true);
+        Play.Do("wait 4.5");
+        Assert.Equal("Game", Engine.sceneName);
+        Assert.Equal(before, Shown());
+    }
+
+    [Fact]
+    public void RerollRefusedWithoutDiamondsOrWhenAllLocked()
+    {
+        Game(Held((4, 3), (9, 2)).Append(("Dia", 10)).ToArray());
+        Reroll();
+        Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
+        Assert.Equal(new[] { (4, "3"), (9, "2") }, Shown());
+
+        CostManager.instance.diacost = 100;
+        foreach (SkillData d in Items()) d.thisButton.onClick.Invoke();
+        Play.Do("wait 2.5");
+        Reroll();
+        Assert.Equal(TranslationManager.instance.textInfo[29], CostManager.instance.notEnoughText.text);
+        Assert.Equal(100, CostManager.instance.diacost);
+    }
+
+    [Fact]
+    public void LockedSkillSurvivesRerollAndRestart()
+    {
+        Game(Held((4, 30), (9, 2)).Append(("Dia", 100)).ToArray());
+        SkillData meteor = Items()[0];
+        meteor.thisButton.onClick.Invoke();
+        Assert.True(meteor.lockthis);
+        Assert.True(meteor.lockImage.activeSelf);
+
+        Reroll();
+        Assert.Equal((4, "30"), Shown()[0]);
+        Assert.True(meteor);
+        Assert.NotEqual(9, Items()[1].id);
+
+        Play.Launch(true);
+        Play.Do("wait 4.5");
+        meteor = Items()[0];
+        Assert.True(meteor.lockthis);
+        meteor.thisButton.onClick.Invoke();
+        Assert.False(meteor.lockthis);
+        Assert.False(meteor.lockImage.activeSelf);
+    }
+
+    [Fact]
+    public void ActiveSkillSpendsManaStrikesEnemiesAndCoolsDown()
+    {
+        Game(Held((4, 3)));
+        SkillCreate.ActiveSkillList meteor = SkillCreate.instance.activeSkills[4];
+        Assert.Equal(24, meteor.ActiveSkillDamage);
+        Assert.False(meteor.ActiveSkillButton.interactable);
+        Play.Do("wait 30");
+        Assert.True(meteor.ActiveSkillButton.interactable);
+
+        SummonManager.instance.curMp = 0;
+        Play.Do("tap SkillButton4");
+        Assert.Equal(TranslationManager.instance.textInfo[15], CostManager.instance.infoText.text);
+        Assert.True(meteor.ActiveSkillButton.interactable);
+
+        MonsterManager.instance.MonsterSpon(1, 1);
+        Play.Do("wait 0.1");
+        PlayerParams enemy = GameObject.FindWithTag("Enemy").GetComponent<PlayerParams>();
+        enemy.maxHp = enemy.curHp = 1000;
+        SummonManager.instance.curMp = 50;
+        Play.Do("tap SkillButton4");
+        Assert.InRange(SummonManager.instance.curMp, 20f, 21f);
+        Assert.False(meteor.ActiveSkillButton.interactable);
+        Vector3 player = GameObject.FindWithTag("Player").transform.position;
+        GameObject strike = Engine.Objects().First(g => g.name == "Meteor(Clone)");
+        Assert.InRange(strike.transform.position.x - player.x, -2.5f, 2.5f);
+        Assert.InRange(strike.transform.position.y - player.y, -5f, 3f);
+
+        enemy.transform.position = strike.transform.position;
+        Play.Do("wait 0.6");
+        Assert.Equal(976, enemy.curHp);
+        Play.Do("wait 0.5");
+        Assert.Equal("00:29", meteor.ActiveSkillText.text);
+
+        Play.Do("wait 29");
+        Assert.True(meteor.ActiveSkillButton.interactable);
+        Assert.Equal("", meteor.ActiveSkillText.text);
+    }
+
+    [Fact]
+    public void SummonSkillRaisesTenOneTimeUnits()
+    {
+        Game(Held((0, 3)));
+        Play.Do("wait 60");
+        SummonManager.instance.curMp = 50;
+        Play.Do("tap SkillButton0");
+        UnitFSM[] raised = GameObject.FindGameObjectsWithTag("Unit").Select(u => u.GetComponent<UnitFSM>()).Where(u => u.skillUnit).ToArray();
+        Assert.Equal(10, raised.Length);
+        Assert.All(raised, u => Assert.Equal(30, u.GetComponent<PlayerParams>().attackMin));
+    }
+
+    [Fact]
+    public void BuffsAndHealsLastTheirTimeAndPassivesFollowTheSkills()
+    {
+        Game(Held((5, 3), (14, 1), (9, 2)).Concat(new[] { ("Member1", 1), ("Member_Grade1", 1), ("Dia", 100) }).ToArray());
+        PlayerParams unit = GameObject.FindWithTag("Unit").GetComponent<PlayerParams>();
+        AbilityReceive member = UIManager.instance.UnitAbilityScreen.GetComponent<AbilityReceive>();
+        UpgradeData memberRow = UpgradeManager.instance.UpgradeDatas[0].GetComponent<UpgradeData>();
+        Assert.Equal(10, unit.passivemaxHpSkillPlusReceive);
+        memberRow.AbilityReceiveButton();
+        Assert.Equal("10", member.plusSkillhpText.text);
+
+        Play.Do("wait 90");
+        int attack = unit.attackMin;
+        SummonManager.instance.curMp = 50;
+        Play.Do("tap SkillButton5");
+        Assert.Equal(attack + 6, unit.attackMin);
+        GameObject buff = unit.GetComponentInChildren<Destroyself>().gameObject;
+        Assert.True(buff.activeInHierarchy);
+        memberRow.AbilityReceiveButton();
+        Assert.Equal("6", member.plusSkillattText.text);
+
+        unit.curHp -= 50;
+        int hp = unit.curHp;
+        SummonManager.instance.curMp = 50;
+        Play.Do("tap SkillButton9");
+        Assert.Equal(hp + 10, unit.curHp);
+        Assert.NotNull(unit.transform.Cast<Transform>().FirstOrDefault(t => t.name == "HealEffect(Clone)" && t.gameObject.activeSelf));
+
+        Play.Do("wait 60");
+        Assert.Equal(attack, unit.attackMin);
+        Assert.False(buff.activeInHierarchy);
+
+        Reroll();
+        Play.Do("wait 0.6");
+        Assert.DoesNotContain(Items(), d => d.id == 14);
+        Assert.Equal(0, unit.passivemaxHpSkillPlusReceive);
+        memberRow.AbilityReceiveButton();
+        Assert.Equal("0", member.plusSkillhpText.text);
+    }
+}

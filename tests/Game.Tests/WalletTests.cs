@@ -1,0 +1,174 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+public class WalletTests
+{
+    /// <summary>A new game in English, with the saves set first.</summary>
+    static void Game(params (string key, int value)[] saves)
+    {
+        Play.Launch();
+        foreach ((string key, int value) in saves) PlayerPrefs.SetInt(key, value);
+        Play.Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 0.1");
+    }
+
+    /// <summary>The program started again on the same saves, into the "Game" scene.</summary>
+    static void Restart()
+    {
+        Play.Launch(true);
+        Play.Do("wait 4");
+        Assert.Equal("Game", Engine.sceneName);
+    }
+
+    [Fact]
+    public void WalletStartsFromSavesAndKeepsEveryChange()
+    {
+        Game(("Gold", 500), ("Dia", 20));
+        string shown = Play.Do("show CostManager");
+        Assert.Contains("goldText: 500", shown);
+        Assert.Contains("diaText: 20", shown);
+
+        Play.Do("call CostManager.AddToGold 100", "call CostManager.SubToGold 30", "call CostManager.AddToDia 5", "call CostManager.SubToDia 10");
+        shown = Play.Do("show CostManager");
+        Assert.Contains("goldText: 570", shown);
+        Assert.Contains("diaText: 15", shown);
+
+        Restart();
+        Assert.Equal((570, 15), (CostManager.instance.goldcost, CostManager.instance.diacost));
+        Assert.Contains("goldText: 570", Play.Do("show CostManager"));
+    }
+
+    [Fact]
+    public void BagSlotIsRefusedWithoutDiamondsAndBoughtWithThem()
+    {
+        Game(("Dia", 5));
+        Play.Do("call UIManager.BuyBagSlotScreenOpen", "tap BuyBagSlot");
+        Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
+        Assert.True(CostManager.instance.notEnoughScreen.activeSelf);
+        Assert.Equal((40, 5), (Inventory.instance.slotAmount, CostManager.instance.diacost));
+
+        Play.Do("call CostManager.AddToDia 55", "tap BuyBagSlot");
+        Assert.Equal((41, 0, 41), (Inventory.instance.slotAmount, CostManager.instance.diacost, PlayerPrefs.GetInt("BagSlotCount")));
+    }
+
+    [Fact]
+    public void MessagesShowThenHide()
+    {
+        Game();
+        CostManager.instance.TextInfoScreen("info");
+        CostManager.instance.NotEnoughCost("short");
+        string shown = Play.Do("call CostManager.AddAni 50", "show");
+        Assert.Contains("infoText: info", shown);
+        Assert.Contains("notEnoughText: short", shown);
+        Assert.Contains("aniText: Get 50 gold", shown);
+        Assert.Contains(": +50", shown);
+
+        shown = Play.Do("wait 2.1", "show");
+        Assert.DoesNotContain("info", shown);
+        Assert.DoesNotContain("short", shown);
+        Assert.DoesNotContain("+50", shown);
+        Assert.DoesNotContain("Get 50", shown);
+    }
+
+    [Fact]
+    public void QuestsCountTheirEventsAndShowInRows()
+    {
+        Game(("Gold", 100));
+        Play.Do("tap MainManaUpButton", "tap StageButton", "tap StageRow(Clone)", "wait 20");
+        int kills = PlayerPrefs.GetInt("QuestCount0");
+        Assert.True(kills > 0);
+        Assert.Equal(1, PlayerPrefs.GetInt("QuestCount3"));
+
+        Restart();
+        Play.Do("tap QuestButton");
+        Transform scroll = GameObject.Find("QuestScroll").transform;
+        QuestItem upgrades = scroll.GetChild(2).GetComponent<QuestItem>();
+        Assert.Equal(("Necromancer upgrade 5 times", "1"), (upgrades.QuestDescription.text, upgrades.curcount.text));
+        Assert.Contains("curcount: " + kills, Play.Do("show QuestScreen"));
+    }
+
+    [Fact]
+    public void GradeSevenUnitRegistersInCollection()
+    {
+        Game();
+        Inventory.instance.AddItem(5, false, false, 7, 0);
+        Inventory.instance.AddItem(6, false, false, 6, 0);
+        Play.Do("wait 0.1");
+        Assert.True(CollectionManager.instance.List[4].active);
+        Assert.False(CollectionManager.instance.List[5].active);
+        Assert.Equal(TranslationManager.instance.textInfo[17], CostManager.instance.infoText.text);
+
+        Restart();
+        Assert.Equal((true, 2), (CollectionManager.instance.List[4].active, CollectionManager.instance.List[4].plusLevel));
+        Play.Do("tap BagButton", "tap ItemData(Clone)");
+        Item item = itemDatabase().FetchItemByID(5);
+        Assert.Equal((Inventory.instance.CalculateAB(item.Att, 1, 7) + 100).ToString(), UIManager.instance.BagAbilityScreen.GetComponent<AbilityReceive>().attText.text);
+
+        // A unit of it raised on the field gets the collection bonus too.
+        GameObject unit = SummonManager.instance.Units[4].GetPooledObject();
+        unit.SetActive(true);
+        SummonManager.instance.SummonUnitInit(unit, 5);
+        Assert.Equal((item.Hp + 1000, item.Att + 500), (unit.GetComponent<PlayerParams>().maxHp, unit.GetComponent<PlayerParams>().attackMin));
+    }
+
+    [Fact]
+    public void CashShopShowsGoldBonusAndAdsGiveRewards()
+    {
+        Game();
+        Play.Do("tap CashShopButton");
+        Assert.Contains("goldBonusText: 1000", Play.Do("show CashShopScreen"));
+
+        ADManager.instance.eventNum = 1;
+        Play.Do("tap SummonBonusAD");
+        Assert.Equal(0, CostManager.instance.diacost);
+        try
+        {
+            Advertisement.testReady = true;
+            Advertisement.testResult = ShowResult.Skipped;
+            Play.Do("tap SummonBonusAD");
+            Assert.Equal(0, CostManager.instance.diacost);
+            Advertisement.testResult = ShowResult.Finished;
+            Play.Do("tap SummonBonusAD");
+            Assert.Equal(15, CostManager.instance.diacost);
+
+            ADManager.instance.eventNum = 2;
+            Play.Do("tap SummonBonusAD");
+        }
+        finally
+        {
+            Advertisement.testReady = false;
+        }
+        Assert.False(PlayerPrefs.HasKey("ADPass"));
+        Assert.Equal(300, CashShopManager.instance.summonBonusTime);
+        Assert.Equal(RolledGrade(false) + 1, RolledGrade(true));
+
+        // It counts down each second and then ends.
+        Play.Do("wait 2");
+        Assert.Equal(298, CashShopManager.instance.summonBonusTime);
+        CashShopManager.instance.summonBonusTime = 1;
+        Play.Do("wait 1");
+        Assert.Equal(0, CashShopManager.instance.summonBonusTime);
+    }
+
+    /// <summary>The grade a unit from the field rolls on entering the bag, on the same dice each time.</summary>
+    static int RolledGrade(bool bonus)
+    {
+        int saved = CashShopManager.instance.summonBonusTime;
+        if (!bonus) CashShopManager.instance.summonBonusTime = 0;
+        Random.InitState(3);
+        Inventory.instance.AddItem(2, false, false, 0, 0);
+        CashShopManager.instance.summonBonusTime = saved;
+        int grade = 0;
+        foreach (GameObject slot in Inventory.instance.slots)
+        {
+            ItemData data = slot.GetComponentInChildren<ItemData>();
+            if (data != null) grade = data.ranGrade;
+        }
+        return grade;
+    }
+
+    static ItemDatabase itemDatabase()
+    {
+        return GameObject.Find("ItemDatabase").GetComponent<ItemDatabase>();
+    }
+}
