@@ -23,22 +23,6 @@ public class Inventory : MonoBehaviour
     public List<Item> items = new List<Item>();
     public List<GameObject> slots = new List<GameObject>();
 
-    /// <summary>
-    /// Letter and colour by grade 1 to 7, as ItemData shows them; index 0 is never a real grade.
-    /// </summary>
-    private static readonly string[] gradeText = { "E", "E", "D", "C", "B", "A", "S", "G" };
-    private static readonly Color32[] gradeColor =
-    {
-        new Color32(0, 0, 0, 0),
-        new Color32(255, 255, 255, 255),    //흰색
-        new Color32(142, 203, 46, 255),     //초록색
-        new Color32(248, 214, 92, 255),     //황금색
-        new Color32(61, 120, 230, 255),     //파란색
-        new Color32(110, 97, 229, 255),     //보라색
-        new Color32(255, 119, 66, 255),     //주황색
-        new Color32(200, 31, 61, 255)       //붉은색
-    };
-
     void Awake()
     {
         if (instance == null)
@@ -223,9 +207,9 @@ public class Inventory : MonoBehaviour
         data.icon = itemToAdd.Sprite;
         data.iconImage.sprite = itemToAdd.Sprite;
         data.nameText.text = itemToAdd.Title;
-        data.tier.text = gradeText[grade];
-        data.nameText.color = gradeColor[grade];
-        data.tier.color = gradeColor[grade];
+        data.tier.text = ItemData.GradeText(grade);
+        data.nameText.color = ItemData.RarityColor(grade);
+        data.tier.color = ItemData.RarityColor(grade);
         // The stage grade it was found at adds to its sale price.
         data.curStageGrade = StageManager.instance.curstageGrade;
         itemObj.transform.SetParent(slots[slot].transform);

@@ -277,7 +277,7 @@ public class ItemData : MonoBehaviour
     /// <summary>
     /// Maps grade 1–7 to E, D, C, B, A, S, G; any other value gives E.
     /// </summary>
-    string GradeText(int ranGrade)
+    public static string GradeText(int ranGrade)
     {
         string GradeText = "E";
         if (ranGrade == 1)
@@ -302,7 +302,7 @@ public class ItemData : MonoBehaviour
     /// <summary>
     /// Colour per grade 1–7; any other value returns fully transparent black.
     /// </summary>
-    Color RarityColor(int Rarity)
+    public static Color RarityColor(int Rarity)
     {
         Color Temp = new Color32(0, 0, 0, 0);
         if (Rarity == 1)

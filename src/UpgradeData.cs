@@ -26,19 +26,6 @@ public class UpgradeData : MonoBehaviour
     /// </summary>
     private int[] skillPlus = new int[15];
 
-    private static readonly string[] gradeText = { "E", "E", "D", "C", "B", "A", "S", "G" };
-    private static readonly Color32[] gradeColor =
-    {
-        new Color32(0, 0, 0, 0),
-        new Color32(255, 255, 255, 255),    //흰색
-        new Color32(142, 203, 46, 255),     //초록색
-        new Color32(248, 214, 92, 255),     //황금색
-        new Color32(61, 120, 230, 255),     //파란색
-        new Color32(110, 97, 229, 255),     //보라색
-        new Color32(255, 119, 66, 255),     //주황색
-        new Color32(200, 31, 61, 255)       //붉은색
-    };
-
     void Start()
     {
         iconImage.sprite = item.Sprite;
@@ -69,10 +56,10 @@ public class UpgradeData : MonoBehaviour
         abilityOject.plusSkillattText.text = (skillPlus[5] + skillPlus[13]).ToString();
         abilityOject.plusSkillhpText.text = (skillPlus[7] + skillPlus[14]).ToString();
         abilityOject.nameText.text = item.Title;
-        abilityOject.gradeText.text = gradeText[ranGrade];
+        abilityOject.gradeText.text = ItemData.GradeText(ranGrade);
         abilityOject.levelText.text = 1.ToString();
-        abilityOject.gradeText.color = gradeColor[ranGrade];
-        abilityOject.nameText.color = gradeColor[ranGrade];
+        abilityOject.gradeText.color = ItemData.RarityColor(ranGrade);
+        abilityOject.nameText.color = ItemData.RarityColor(ranGrade);
         abilityOject.UpgradeIcon.sprite = item.Sprite;
         abilityOject.id = id;
         abilityOject.ranGrade = ranGrade;
@@ -133,9 +120,9 @@ public class UpgradeData : MonoBehaviour
     /// </summary>
     void UnitUpdate()
     {
-        tier.text = gradeText[ranGrade];
-        tier.color = gradeColor[ranGrade];
-        nameText.color = gradeColor[ranGrade];
+        tier.text = ItemData.GradeText(ranGrade);
+        tier.color = ItemData.RarityColor(ranGrade);
+        nameText.color = ItemData.RarityColor(ranGrade);
 
         GameObject unit = FindUnit();
         if (unit != null)
