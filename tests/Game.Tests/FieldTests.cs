@@ -6,12 +6,6 @@ using Xunit;
 
 public class FieldTests
 {
-    static void Game()
-    {
-        Play.Launch();
-        Play.Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 1");
-    }
-
     static PlayerParams Necro() { return GameObject.FindWithTag("Player").GetComponent<PlayerParams>(); }
 
     static PlayerParams[] Enemies()
@@ -37,7 +31,7 @@ public class FieldTests
     [Fact]
     public void StageRowEntersStageAndEveryWayHomeReturnsToTown()
     {
-        Game();
+        Play.Game();
         string list = Play.Do("call UIManager.StageScreenOpen", "show StagePanel");
         Assert.Equal(1, StageManager.instance.stagePanel.transform.childCount);
         Assert.Contains("StageName: " + TranslationManager.instance.stageName[1], list);
@@ -74,7 +68,7 @@ public class FieldTests
     [Fact]
     public void PlayerAndMemberFightMonstersWhoDropGoldOrGravesAndComeBack()
     {
-        Game();
+        Play.Game();
         PlayerParams necro = Necro();
         necro.SetEnemyAttack(300);
         int hp = necro.curHp;
@@ -117,7 +111,7 @@ public class FieldTests
     [Fact]
     public void GraveRevivesMemberThenOneTimeUnitsThatGoToTheBag()
     {
-        Game();
+        Play.Game();
         SummonManager summon = SummonManager.instance;
         summon.curMp = 0;
         Play.Do("wait 0.2");
@@ -161,7 +155,7 @@ public class FieldTests
     [Fact]
     public void StageBossOnceThenNextStageOpensAndButtonRearms()
     {
-        Game();
+        Play.Game();
         EnterStage();
         Button bossButton = StageManager.instance.bossButton;
         Assert.False(bossButton.interactable);
@@ -192,7 +186,7 @@ public class FieldTests
     [Fact]
     public void StageThirtyBossOpensNextGrade()
     {
-        Game();
+        Play.Game();
         PlayerPrefs.SetInt("StageGrade", 1);
         PlayerPrefs.SetInt("StageLimit1", 31);
         EnterStage(30);
@@ -207,7 +201,7 @@ public class FieldTests
     [Fact]
     public void BossChallengeRewardsThenGoesHomeAndDeathThereGoesHome()
     {
-        Game();
+        Play.Game();
         int dia = CostManager.instance.diacost;
         Play.Do("call BossLevelManager.BossLevelOpen");
         Assert.Equal(999, StageManager.instance.curStageId);
@@ -235,7 +229,7 @@ public class FieldTests
     [Fact]
     public void ChestOpensAPanelAndBonusCreatureComesOnlyOnStages()
     {
-        Game();
+        Play.Game();
         Play.Do("wait 130");
         Assert.Null(GameObject.Find("Hamjel(Clone)"));
 
@@ -261,7 +255,7 @@ public class FieldTests
     [Fact]
     public void GravesGoAfterTenSecondsAndDamageAndHealNumbersShow()
     {
-        Game();
+        Play.Game();
         UnitManager.instance.GraveGenerate(new Vector3(3f, 2f, 0f), 5);
         GameObject grave = GameObject.Find("Grave(Clone)");
         Assert.Equal(5, grave.GetComponent<Grave>().MonNum);

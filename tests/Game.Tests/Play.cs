@@ -29,6 +29,22 @@ public static class Play
         Engine.LoadScene("Awake");
     }
 
+    /// <summary>A new game in English, with the saves set first.</summary>
+    public static void Game(params (string key, int value)[] saves)
+    {
+        Launch();
+        foreach ((string key, int value) in saves) PlayerPrefs.SetInt(key, value);
+        Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 0.5");
+    }
+
+    /// <summary>The program started again on the same saves, into the "Game" scene.</summary>
+    public static void Restart()
+    {
+        Launch(true);
+        Do("wait 4");
+        Xunit.Assert.Equal("Game", Engine.sceneName);
+    }
+
     /// <summary>Runs the commands, one a line, and returns what they printed.</summary>
     public static string Do(params string[] lines)
     {

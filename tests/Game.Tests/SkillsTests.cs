@@ -4,14 +4,6 @@ using Xunit;
 
 public class SkillsTests
 {
-    /// <summary>Fresh saves holding the given keys, then into the "Game" scene in English.</summary>
-    static void Game(params (string key, int value)[] saves)
-    {
-        Play.Launch();
-        foreach ((string key, int value) in saves) PlayerPrefs.SetInt(key, value);
-        Play.Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 1");
-    }
-
     /// <summary>Saves that hold these skills (id, level) in the first slots, as a reroll leaves them.</summary>
     static (string, int)[] Held(params (int id, int level)[] skills)
     {
@@ -46,7 +38,7 @@ public class SkillsTests
     [Fact]
     public void RerollOpensSlotsShowsSkillsAndKeepsThemAfterRestart()
     {
-        Game(("Dia", 200), ("StageGradeLimit", 3));
+        Play.Game(("Dia", 200), ("StageGradeLimit", 3));
         Reroll();
         Assert.Single(Items());
         Assert.Equal(180, CostManager.instance.diacost);
@@ -77,7 +69,7 @@ public class SkillsTests
     [Fact]
     public void RerollRefusedWithoutDiamondsOrWhenAllLocked()
     {
-        Game(Held((4, 3), (9, 2)).Append(("Dia", 10)).ToArray());
+        Play.Game(Held((4, 3), (9, 2)).Append(("Dia", 10)).ToArray());
         Reroll();
         Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
         Assert.Equal(new[] { (4, "3"), (9, "2") }, Shown());
@@ -93,7 +85,7 @@ public class SkillsTests
     [Fact]
     public void LockedSkillSurvivesRerollAndRestart()
     {
-        Game(Held((4, 30), (9, 2)).Append(("Dia", 100)).ToArray());
+        Play.Game(Held((4, 30), (9, 2)).Append(("Dia", 100)).ToArray());
         SkillData meteor = Items()[0];
         meteor.thisButton.onClick.Invoke();
         Assert.True(meteor.lockthis);
@@ -116,7 +108,7 @@ public class SkillsTests
     [Fact]
     public void ActiveSkillSpendsManaStrikesEnemiesAndCoolsDown()
     {
-        Game(Held((4, 3)));
+        Play.Game(Held((4, 3)));
         SkillCreate.ActiveSkillList meteor = SkillCreate.instance.activeSkills[4];
         Assert.Equal(24, meteor.ActiveSkillDamage);
         Assert.False(meteor.ActiveSkillButton.interactable);
@@ -155,7 +147,7 @@ public class SkillsTests
     [Fact]
     public void SummonSkillRaisesTenOneTimeUnits()
     {
-        Game(Held((0, 3)));
+        Play.Game(Held((0, 3)));
         Play.Do("wait 60");
         SummonManager.instance.curMp = 50;
         Play.Do("tap SkillButton0");
@@ -167,7 +159,8 @@ public class SkillsTests
     [Fact]
     public void BuffsAndHealsLastTheirTimeAndPassivesFollowTheSkills()
     {
-        Game(Held((5, 3), (14, 1), (9, 2)).Concat(new[] { ("Member1", 1), ("Member_Grade1", 1), ("Dia", 100) }).ToArray());
+        Play.Game(Held((5, 3), (14, 1), (9, 2)).Concat(new[] { ("Member1", 1), ("Member_Grade1", 1), ("Dia", 100) }).ToArray());
+        Play.Do("wait 0.5");
         PlayerParams unit = GameObject.FindWithTag("Unit").GetComponent<PlayerParams>();
         AbilityReceive member = UIManager.instance.UnitAbilityScreen.GetComponent<AbilityReceive>();
         UpgradeData memberRow = UpgradeManager.instance.UpgradeDatas[0].GetComponent<UpgradeData>();

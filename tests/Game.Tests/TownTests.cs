@@ -3,22 +3,6 @@ using Xunit;
 
 public class TownTests
 {
-    /// <summary>A new game in English, with the saves set first.</summary>
-    static void Game(params (string key, int value)[] saves)
-    {
-        Play.Launch();
-        foreach ((string key, int value) in saves) PlayerPrefs.SetInt(key, value);
-        Play.Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 0.2");
-    }
-
-    /// <summary>The program started again on the same saves, into the "Game" scene.</summary>
-    static void Restart()
-    {
-        Play.Launch(true);
-        Play.Do("wait 4");
-        Assert.Equal("Game", Engine.sceneName);
-    }
-
     static bool Shown(string name)
     {
         return GameObject.Find(name) != null;
@@ -27,7 +11,7 @@ public class TownTests
     [Fact]
     public void MenusSlideOpenAndTheSameButtonClosesThem()
     {
-        Game();
+        Play.Game();
         UIManager ui = UIManager.instance;
         Camera camera = GameObject.FindWithTag("MainCamera").GetComponent<Camera>();
         string[] buttons = { "MainButton", "UpgradeButton", "BagButton", "SkillButton", "CashShopButton" };
@@ -47,7 +31,7 @@ public class TownTests
     [Fact]
     public void PopupsOpenOneAtATimeAndCloseTogether()
     {
-        Game();
+        Play.Game();
         Play.Do("tap OptionButton");
         Assert.True(Shown("OptionScreen"));
         Play.Do("tap CollectionButton");
@@ -78,7 +62,7 @@ public class TownTests
     [Fact]
     public void ReviewLinksAndQuit()
     {
-        Game();
+        Play.Game();
         for (int i = 0; i < 35; i++) Play.Do("call UIManager.ReviewOpenCount");
         Assert.False(Shown("reviewScreen"));
         Play.Do("call UIManager.ReviewOpenCount");
@@ -99,7 +83,7 @@ public class TownTests
     [Fact]
     public void NecromancerRowsBuyLevelsThatComeBack()
     {
-        Game(("Gold", 100), ("Dia", 10));
+        Play.Game(("Gold", 100), ("Dia", 10));
         MainData mana = MainManager.instance.mainDataList[1];
         Assert.Equal(("Necromancer MP", "1", "50", "100", "20"), (mana.title.text, mana.level.text, mana.necMpAmount.text, mana.necNextMpAmount.text, mana.cost.text));
 
@@ -115,7 +99,7 @@ public class TownTests
         MainManager.instance.mainDataList[5].thisButton.onClick.Invoke();
         Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
 
-        Restart();
+        Play.Restart();
         Assert.Equal(("2", "100"), (MainManager.instance.mainDataList[1].level.text, MainManager.instance.mainDataList[1].necMpAmount.text));
         Assert.Equal(100f, SummonManager.instance.maxMp);
         Assert.Equal("2", MainManager.instance.mainDataList[4].level.text);
@@ -124,7 +108,7 @@ public class TownTests
     [Fact]
     public void MaxedRowsShowMaxAndRebirthRestartsTheFirst()
     {
-        Game(("MainLevel0", 100), ("MainLevel4", 20), ("Gold", 20));
+        Play.Game(("MainLevel0", 100), ("MainLevel4", 20), ("Gold", 20));
         Assert.Equal(("REBIRTH", "MAX"), (MainManager.instance.mainDataList[0].cost.text, MainManager.instance.mainDataList[4].cost.text));
         Play.Do("tap MainLevelUpButton", "tap RebirthButton");
         Assert.True(Shown("rebirthREScreen"));
@@ -140,7 +124,7 @@ public class TownTests
     [Fact]
     public void SoundSwitchesMuteAndAreSaved()
     {
-        Game();
+        Play.Game();
         SoundManager sound = SoundManager.instance;
         Play.Do("tap nPC_boy", "wait 0.5");
         Assert.NotEqual(0, sound.stepSound.plays);
@@ -152,7 +136,7 @@ public class TownTests
         Play.Do("tap OptionButton", "tap nPC_Bongba", "wait 0.5");
         Assert.Equal((plays, steps), (sound.uISound.plays, sound.stepSound.plays));
 
-        Restart();
+        Play.Restart();
         sound = SoundManager.instance;
         Assert.Equal(("OFF", "OFF"), (sound.bgmSoundOnOff.text, sound.SoundOnOff.text));
         Assert.True(sound.bgmSound.mute);
@@ -164,7 +148,7 @@ public class TownTests
     [Fact]
     public void LanguageChangeRestartsIntoTheNewLanguage()
     {
-        Game();
+        Play.Game();
         Play.Do("tap OptionButton", "tap LanguageButton", "tap L_Japanese");
         Assert.True(Shown("L_SelectReCheckScreen"));
         Play.Do("tap L_Agree");
@@ -182,7 +166,7 @@ public class TownTests
     [Fact]
     public void FirstGameRunsTheTutorialBackToTown()
     {
-        Game();
+        Play.Game();
         TutorialManager tuto = TutorialManager.instance;
         Assert.Equal(TranslationManager.instance.tutoText[0], tuto.gameStartScript.text);
         Play.Do("tap gameStartEnter", "tap tutoEnter", "tap tutoEnter");
@@ -204,7 +188,7 @@ public class TownTests
     [Fact]
     public void MissionIsOfferedCountedAndPaid()
     {
-        Game(("GameStartAlready", 2));
+        Play.Game(("GameStartAlready", 2));
         Play.Do("call NPCManager.MissonScreenOpen", "tap missionLogScreen");
         Assert.True(Shown("miniMission"));
         Play.Do("tap missionAgree", "tap missionLogScreen");
@@ -213,7 +197,7 @@ public class TownTests
         // Kills of the mission's unit (id 0) on its grade count; others don't.
         TutorialManager.instance.MissonCheck(1, 0);
         for (int i = 0; i < 5; i++) TutorialManager.instance.MissonCheck(0, 0);
-        Restart();
+        Play.Restart();
         Assert.Equal("5 / 20", TutorialManager.instance.missionSlot.text);
         for (int i = 0; i < 15; i++) TutorialManager.instance.MissonCheck(0, 0);
         Assert.Equal(2, PlayerPrefs.GetInt("MissionClearNum"));
@@ -227,7 +211,7 @@ public class TownTests
     [Fact]
     public void VillagersTalkAndOpenTheirPlaces()
     {
-        Game();
+        Play.Game();
         Play.Do("wait 0.2");
         Play.Do("tap nPC_Bongba");
         Assert.Contains("nPC_BongbaText: " + TranslationManager.instance.NPC_BongbaTextList[7], Play.Do("show"));

@@ -4,21 +4,6 @@ using Xunit;
 
 public class UnitsTests
 {
-    /// <summary>Into the "Game" scene, on fresh saves or (restart) on the saves kept.</summary>
-    static void Game(bool restart = false)
-    {
-        Play.Launch(restart);
-        if (restart)
-        {
-            Play.Do("wait 4");
-        }
-        else
-        {
-            Play.Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 0.5");
-        }
-        Assert.Equal("Game", Engine.sceneName);
-    }
-
     static ItemData BagUnit(int slot)
     {
         return Inventory.instance.slots[slot].GetComponentInChildren<ItemData>();
@@ -58,7 +43,7 @@ public class UnitsTests
     [Fact]
     public void BagFillsFreeSlotsSavesUnitsAndBuysSlot()
     {
-        Game();
+        Play.Game();
         Inventory inv = Inventory.instance;
         inv.AddItem(5, false, false, 3, 1);
         inv.AddItem(7, true, false, 2, 0);
@@ -72,7 +57,7 @@ public class UnitsTests
         Assert.Equal("The bag slot is full.", Info());
         Assert.Equal("40", UIManager.instance.curBagSlot.text);
 
-        Game(true);
+        Play.Restart();
         Assert.Equal(40, Inventory.instance.curslotAmount);
         Assert.Equal((5, 3, 1), (BagUnit(0).id, BagUnit(0).ranGrade, BagUnit(0).itemLock));
         Assert.True(BagUnit(0).itemLockImage.activeSelf);
@@ -95,7 +80,7 @@ public class UnitsTests
     [Fact]
     public void GravesThatTimeOutSometimesBagTheirUnit()
     {
-        Game();
+        Play.Game();
         for (int i = 0; i < 20; i++) UnitManager.instance.GraveGenerate(new Vector3(i, 0, 0), 3);
         Play.Do("wait 10.1");
         int bagged = Inventory.instance.curslotAmount;
@@ -108,7 +93,7 @@ public class UnitsTests
     [Fact]
     public void OneTimeSummonGoesIntoBagWhenItsTimeRunsOut()
     {
-        Game();
+        Play.Game();
         Summon(2);
         Summon(2);
         Assert.Equal(0, Inventory.instance.curslotAmount);
@@ -121,7 +106,7 @@ public class UnitsTests
     [Fact]
     public void UnitScreenShowsLocksSellsAndAddsToMembers()
     {
-        Game();
+        Play.Game();
         Inventory inv = Inventory.instance;
         inv.AddItem(4, true, false, 3, 0);
         inv.AddItem(4, false, false, 2, 0);
@@ -168,7 +153,7 @@ public class UnitsTests
     [Fact]
     public void SummonMakesMemberWhoseGradeRisesForDiamonds()
     {
-        Game();
+        Play.Game();
         Summon(9);
         UpgradeData member = Member(9);
         Assert.Equal((1, 1, 1), (UpgradeManager.instance.curUpgradeSlot, member.ranGrade, PlayerPrefs.GetInt("Member9")));
@@ -187,7 +172,7 @@ public class UnitsTests
     [Fact]
     public void FullMembersRefuseBoughtSlotTakesOneAndRemovedMemberLeaves()
     {
-        Game();
+        Play.Game();
         for (int id = 1; id <= 6; id++) Summon(id);
         Assert.Equal(6, UpgradeManager.instance.curUpgradeSlot);
         Inventory.instance.AddItem(10, false, false, 1, 0);
@@ -213,7 +198,7 @@ public class UnitsTests
     [Fact]
     public void MixBoxTurnsNineLikeUnitsIntoOneOfNextGrade()
     {
-        Game();
+        Play.Game();
         Inventory inv = Inventory.instance;
         for (int i = 0; i < 9; i++) inv.AddItem(6, false, false, 2, 0);
         inv.AddItem(6, false, false, 7, 0);
@@ -236,7 +221,7 @@ public class UnitsTests
     [Fact]
     public void MixBoxRefusesOtherKindsAndFailedMixUsesUnits()
     {
-        Game();
+        Play.Game();
         Inventory inv = Inventory.instance;
         inv.AddItem(6, false, false, 2, 0);
         inv.AddItem(6, false, false, 2, 0);
@@ -258,7 +243,7 @@ public class UnitsTests
     [Fact]
     public void GemShopSellsUnitsKeepsSoldSlotsAndRefreshes()
     {
-        Game();
+        Play.Game();
         GambleManager shop = GambleManager.instance;
         foreach (Item offer in shop.Gambles)
         {
@@ -274,7 +259,7 @@ public class UnitsTests
 
         // Restarted with 5 s left on the saved refresh timer.
         PlayerPrefs.SetInt("GambleCoolTime", 5);
-        Game(true);
+        Play.Restart();
         shop = GambleManager.instance;
         Play.Do("tap GambleButton");
         Assert.Equal(offered, System.Array.ConvertAll(shop.Gambles.ToArray(), item => item.ID));
@@ -298,7 +283,7 @@ public class UnitsTests
     [Fact]
     public void LevelRowsRaiseLevelsAndSellMembers()
     {
-        Game();
+        Play.Game();
         Summon(3);
         LevelManager levels = LevelManager.instance;
         Assert.Equal(UnitManager.instance.SaveUnits.Length, levels.scroll.transform.childCount);

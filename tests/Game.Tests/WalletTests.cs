@@ -4,26 +4,10 @@ using Xunit;
 
 public class WalletTests
 {
-    /// <summary>A new game in English, with the saves set first.</summary>
-    static void Game(params (string key, int value)[] saves)
-    {
-        Play.Launch();
-        foreach ((string key, int value) in saves) PlayerPrefs.SetInt(key, value);
-        Play.Do("wait 0.2", "call GameStart.SelectLanguage 1", "wait 0.1");
-    }
-
-    /// <summary>The program started again on the same saves, into the "Game" scene.</summary>
-    static void Restart()
-    {
-        Play.Launch(true);
-        Play.Do("wait 4");
-        Assert.Equal("Game", Engine.sceneName);
-    }
-
     [Fact]
     public void WalletStartsFromSavesAndKeepsEveryChange()
     {
-        Game(("Gold", 500), ("Dia", 20));
+        Play.Game(("Gold", 500), ("Dia", 20));
         string shown = Play.Do("show CostManager");
         Assert.Contains("goldText: 500", shown);
         Assert.Contains("diaText: 20", shown);
@@ -33,7 +17,7 @@ public class WalletTests
         Assert.Contains("goldText: 570", shown);
         Assert.Contains("diaText: 15", shown);
 
-        Restart();
+        Play.Restart();
         Assert.Equal((570, 15), (CostManager.instance.goldcost, CostManager.instance.diacost));
         Assert.Contains("goldText: 570", Play.Do("show CostManager"));
     }
@@ -41,7 +25,7 @@ public class WalletTests
     [Fact]
     public void BagSlotIsRefusedWithoutDiamondsAndBoughtWithThem()
     {
-        Game(("Dia", 5));
+        Play.Game(("Dia", 5));
         Play.Do("call UIManager.BuyBagSlotScreenOpen", "tap BuyBagSlot");
         Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
         Assert.True(CostManager.instance.notEnoughScreen.activeSelf);
@@ -54,7 +38,7 @@ public class WalletTests
     [Fact]
     public void MessagesShowThenHide()
     {
-        Game();
+        Play.Game();
         CostManager.instance.TextInfoScreen("info");
         CostManager.instance.NotEnoughCost("short");
         string shown = Play.Do("call CostManager.AddAni 50", "show");
@@ -73,13 +57,13 @@ public class WalletTests
     [Fact]
     public void QuestsCountTheirEventsAndShowInRows()
     {
-        Game(("Gold", 100));
+        Play.Game(("Gold", 100));
         Play.Do("tap MainManaUpButton", "tap StageButton", "tap StageRow(Clone)", "wait 20");
         int kills = PlayerPrefs.GetInt("QuestCount0");
         Assert.True(kills > 0);
         Assert.Equal(1, PlayerPrefs.GetInt("QuestCount3"));
 
-        Restart();
+        Play.Restart();
         Play.Do("tap QuestButton");
         Transform scroll = GameObject.Find("QuestScroll").transform;
         QuestItem upgrades = scroll.GetChild(2).GetComponent<QuestItem>();
@@ -90,7 +74,7 @@ public class WalletTests
     [Fact]
     public void GradeSevenUnitRegistersInCollection()
     {
-        Game();
+        Play.Game();
         Inventory.instance.AddItem(5, false, false, 7, 0);
         Inventory.instance.AddItem(6, false, false, 6, 0);
         Play.Do("wait 0.1");
@@ -98,7 +82,7 @@ public class WalletTests
         Assert.False(CollectionManager.instance.List[5].active);
         Assert.Equal(TranslationManager.instance.textInfo[17], CostManager.instance.infoText.text);
 
-        Restart();
+        Play.Restart();
         Assert.Equal((true, 2), (CollectionManager.instance.List[4].active, CollectionManager.instance.List[4].plusLevel));
         Play.Do("tap BagButton", "tap ItemData(Clone)");
         Item item = itemDatabase().FetchItemByID(5);
@@ -114,7 +98,7 @@ public class WalletTests
     [Fact]
     public void CashShopShowsGoldBonusAndAdsGiveRewards()
     {
-        Game();
+        Play.Game();
         Play.Do("tap CashShopButton");
         Assert.Contains("goldBonusText: 1000", Play.Do("show CashShopScreen"));
 
