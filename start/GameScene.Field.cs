@@ -109,7 +109,7 @@ public static partial class Scenes
         BossLevelManager bossLevel = Build.Add<BossLevelManager>("BossLevelManager");
         bossLevel.BossLevelRewardScreen = Build.Obj("BossLevelRewardScreen", canvas, false);
         bossLevel.bossLevelRewardRewardText = Build.Add<Text>("bossLevelRewardRewardText", bossLevel.BossLevelRewardScreen.transform);
-        FieldCancel(bossLevel.BossLevelRewardScreen);
+        CloseButton("Cancel", bossLevel.BossLevelRewardScreen);
 
         // Town, portal home, stage list and the field buttons.
         town = Build.Obj("Town");
@@ -127,21 +127,13 @@ public static partial class Scenes
         stages.bossButton = Build.Button("BossButton", canvas, monsters, "NextStageBossSpon");
         Build.Button("StageButton", canvas, ui, "StageScreenOpen");
         stages.stagePanel = Build.Obj("StagePanel", ui.StageScreen.transform);
-        FieldCancel(ui.StageScreen);
+        CloseButton("Cancel", ui.StageScreen);
         GameObject row = Build.Obj("StageRow");
         StageData rowData = row.AddComponent<StageData>();
         rowData.thisButton = row.AddComponent<Button>();
         stages.stageData = Engine.Prefab(Build.Fill(rowData).gameObject);
         stages.stageClearSecText = Build.Add<Text>("stageClearSecText", ui.StageBossClearScreen.transform);
-        FieldCancel(ui.StageBossClearScreen);
-    }
-
-    /// <summary>A "Cancel" button that hides the screen.</summary>
-    static void FieldCancel(GameObject screen)
-    {
-        Close close = Build.Add<Close>("Cancel", screen.transform);
-        close.thisScreen = screen;
-        close.gameObject.AddComponent<Button>().onClick.AddPersistentListener(close, "CloseParentScreen");
+        CloseButton("Cancel", ui.StageBossClearScreen);
     }
 
     /// <summary>A sprite effect whose clip hides it at its end.</summary>

@@ -31,7 +31,7 @@ public static partial class Scenes
         Build.Button("GambleButton", bag, ui, "GambleScreenOpen");
         Build.Button("BuyBagSlotButton", bag, ui, "BuyBagSlotScreenOpen");
         Build.Button("TierSellMenuButton", bag, ui, "TierSellMenuOpen");
-        UnitsClose(ui.BuyBagSlotScreen);
+        CloseButton("BuyBagSlotScreenClose", ui.BuyBagSlotScreen);
 
         // The members, inside the member screen.
         UpgradeManager upgrade = Build.Add<UpgradeManager>("UpgradeManager");
@@ -48,25 +48,25 @@ public static partial class Scenes
         bagAbility.thisButton = Build.Button("BagUnitAdd", bagScreen, bagAbility, "AddUnit");
         bagAbility.removeThisButton = Build.Button("BagUnitSell", bagScreen, bagAbility, "SellThisButton");
         Build.Button("BagUnitLock", bagScreen, bagAbility, "LockButton");
-        UnitsClose(ui.BagAbilityScreen);
+        CloseButton("BagAbilityScreenClose", ui.BagAbilityScreen);
         Build.Fill(bagAbility);
 
         // The sell screen sells the unit ItemData.RemoveThisItemDataScreen put there.
         Build.Button("UnitSellYes", ui.UnitSellScreen.transform, inventory, "SellItemData");
-        UnitsClose(ui.UnitSellScreen);
+        CloseButton("UnitSellScreenClose", ui.UnitSellScreen);
 
         // A member's screen: raise its grade, or remove it after the question on UnitOutScreen.
         AbilityReceive unitAbility = ui.UnitAbilityScreen.AddComponent<AbilityReceive>();
         Transform unitScreen = ui.UnitAbilityScreen.transform;
         unitAbility.thisButton = Build.Button("MemberUpgrade", unitScreen, unitAbility, "UpgradeButton");
         unitAbility.removeThisButton = Build.Button("MemberRemove", unitScreen, unitAbility, "CloseButton");
-        UnitsClose(ui.UnitAbilityScreen);
+        CloseButton("UnitAbilityScreenClose", ui.UnitAbilityScreen);
         Build.Fill(unitAbility);
         Button unitOut = Build.Button("MemberRemoveYes", ui.UnitOutScreen.transform, unitAbility, "RemoveButton");
         Close unitOutClose = unitOut.gameObject.AddComponent<Close>();
         unitOutClose.thisScreen = ui.UnitOutScreen;
         unitOut.onClick.AddPersistentListener(unitOutClose, "CloseParentScreen");
-        UnitsClose(ui.UnitOutScreen);
+        CloseButton("UnitOutScreenClose", ui.UnitOutScreen);
 
         Build.Fill(ui.TierUpScreen.AddComponent<TierUp>());
 
@@ -103,13 +103,5 @@ public static partial class Scenes
         {
             levels.List[i] = new LevelManager.LevelUpList { unitname = "Unit" + i, unitnameScript = i.ToString(), count = 1, buttoncount = 1, gain = 1f };
         }
-    }
-
-    /// <summary>A button on the screen that hides it.</summary>
-    static void UnitsClose(GameObject screen)
-    {
-        Close close = Build.Add<Close>(screen.name + "Close", screen.transform);
-        close.thisScreen = screen;
-        close.gameObject.AddComponent<Button>().onClick.AddPersistentListener(close, "CloseParentScreen");
     }
 }

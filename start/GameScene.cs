@@ -43,6 +43,14 @@ public static partial class Scenes
         return Engine.Prefab(popup);
     }
 
+    /// <summary>A button that hides the screen it stands on.</summary>
+    static void CloseButton(string name, GameObject screen)
+    {
+        Close close = Build.Add<Close>(name, screen.transform);
+        close.thisScreen = screen;
+        close.gameObject.AddComponent<Button>().onClick.AddPersistentListener(close, "CloseParentScreen");
+    }
+
     /// <summary>Texts, sound, wallet, screens, camera and ads.</summary>
     static void GameCore()
     {
@@ -71,7 +79,7 @@ public static partial class Scenes
         ui.reviewButtonScreen.SetActive(true);
         foreach (GameObject screen in new[] { ui.ExitScreen, ui.OptionScreen, ui.reviewScreen, ui.L_SelectReCheckScreen })
         {
-            Build.Add<Close>("Cancel", screen.transform).thisScreen = screen;
+            CloseButton("Cancel", screen);
         }
 
         CostManager cost = Build.Add<CostManager>("CostManager", canvas);
