@@ -37,10 +37,7 @@ namespace UnityEngine
         string defaultState;
         float stateTime;
         public float speed { get; set; } = 1f;
-        /// <summary>Hook: the state last played.</summary>
-        public string state { get; private set; }
-        /// <summary>Hook: the trigger last set.</summary>
-        public string trigger { get; private set; }
+        string state;
 
         /// <summary>Scene building hook: a looping clip for the state, with its animation events.</summary>
         public void AddClip(string stateName, float length, params (float time, string method)[] events)
@@ -64,7 +61,8 @@ namespace UnityEngine
             stateTime = 0f;
         }
 
-        public void SetTrigger(string name) { trigger = name; }
+        /// <summary>No clip here switches on a trigger: it is taken and nothing changes.</summary>
+        public void SetTrigger(string name) { }
 
         internal void Advance(float dt)
         {
@@ -84,9 +82,8 @@ namespace UnityEngine
         public bool mute { get; set; }
         /// <summary>Hook: how often Play was called.</summary>
         public int plays;
-        public bool isPlaying { get; private set; }
-        public void Play() { plays++; isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { plays++; }
+        public void Stop() { }
     }
 
     public class Camera : Behaviour

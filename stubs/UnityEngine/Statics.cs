@@ -127,12 +127,6 @@ namespace UnityEngine
             dirty = true;
         }
 
-        public static void DeleteAll()
-        {
-            values = new Dictionary<string, int>();
-            dirty = true;
-        }
-
         /// <summary>Hook: writes the saves to the file when they changed.</summary>
         public static void Flush()
         {
