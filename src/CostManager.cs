@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -106,28 +107,33 @@ public class CostManager : MonoBehaviour
     {
         aniTextScreen.SetActive(true);
         aniText.text = text;
-        StartCoroutine(ScreenTime(aniTextScreen, aniText, text, 1.5f));
+        StartCoroutine(ScreenTime(aniTextScreen, 1.5f));
     }
 
     public void TextInfoScreen(string text)
     {
         infoScreen.SetActive(true);
         infoText.text = text;
-        StartCoroutine(ScreenTime(infoScreen, infoText, text, 2f));
+        StartCoroutine(ScreenTime(infoScreen, 2f));
     }
 
     public void NotEnoughCost(string text)
     {
         notEnoughScreen.SetActive(true);
         notEnoughText.text = text;
-        StartCoroutine(ScreenTime(notEnoughScreen, notEnoughText, text, 2f));
+        StartCoroutine(ScreenTime(notEnoughScreen, 2f));
     }
 
-    IEnumerator ScreenTime(GameObject screen, Text screenText, string text, float time)
+    // How many messages each panel has shown.
+    Dictionary<GameObject, int> showings = new Dictionary<GameObject, int>();
+
+    IEnumerator ScreenTime(GameObject screen, float time)
     {
+        showings.TryGetValue(screen, out int showing);
+        showings[screen] = ++showing;
         yield return new WaitForSeconds(time);
         // A newer message on the same panel keeps it up for its own full time.
-        if (screenText.text == text)
+        if (showings[screen] == showing)
         {
             screen.SetActive(false);
         }

@@ -28,7 +28,7 @@ public class Grave : MonoBehaviour
         if (SummonManager.instance.curMp < SummonManager.instance.summonMp * MainManager.instance.SummonLevel)
         {
             SummonManager.instance.summmonInfo.SetActive(true);
-            SummonManager.instance.summmonInfoText.text = "마나가 부족합니다";
+            SummonManager.instance.summmonInfoText.text = TranslationManager.instance.NotEnoughCostInfo[7];
             StartCoroutine(SummonManager.instance.SummmonInfosec());
             alreadyAct = false;
         }

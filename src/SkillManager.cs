@@ -104,16 +104,16 @@ public class SkillManager : MonoBehaviour
 
                             // Above 2 the roll is uncapped. Otherwise it is capped by main level
                             // 0; e.g. a main level of 25 and a roll of 40 give 25. A missing key
-                            // reads as 0, which caps the level to 0.
+                            // reads as 1, the level the game shows.
                             if (PlayerPrefs.GetInt("StageGradeLimit") > 2)
                             {
                                 Debug.Log("StageGradeLimit");
                                 itemToAdd.Level = rl;
                             }
-                            else if (PlayerPrefs.GetInt("MainLevel" + 0) < rl) 
+                            else if (PlayerPrefs.GetInt("MainLevel" + 0, 1) < rl) 
                             {
                                 Debug.Log("MainLevel");
-                                itemToAdd.Level = PlayerPrefs.GetInt("MainLevel" + 0);
+                                itemToAdd.Level = PlayerPrefs.GetInt("MainLevel" + 0, 1);
                             }
                             else
                             {

@@ -257,6 +257,13 @@ public class StageManager : MonoBehaviour
     // 필드의 몬스터와 무덤 정리
     void ClearField()
     {
+        // The necromancer and the members drop the monsters they were fighting.
+        GameObject.FindWithTag("Player").GetComponent<PlayerFSM>().CurrentEnemyDead();
+        GameObject[] units = GameObject.FindGameObjectsWithTag("Unit");
+        for (int i = 0; i < units.Length; i++)
+        {
+            units[i].GetComponent<UnitFSM>().CurrentEnemyDead();
+        }
         GameObject[] enemys = GameObject.FindGameObjectsWithTag("Enemy");
         for (int i = 0; i < enemys.Length; i++)
         {

@@ -184,7 +184,6 @@ public class SummonManager : MonoBehaviour
         Unit.GetComponent<PlayerParams>().maxHpReceive = tempStats.Hp;
         Unit.GetComponent<PlayerParams>().attackMinReceive = tempStats.Att;
         Unit.GetComponent<PlayerParams>().InitParams();
-        Unit.GetComponent<PlayerParams>().PlusLevelUpdate();
     }
 
     //소환 생성

@@ -45,7 +45,8 @@ public class UnitManager : MonoBehaviour
 
     /// <summary>
     /// Sells the member of this unit number: it leaves the field and the members for good (as its
-    /// member row's RemoveButton does), pays its level row's pluscost in gold and rebuilds the rows.
+    /// member row's RemoveButton does, which also rebuilds the rows) and pays its level row's
+    /// pluscost in gold.
     /// </summary>
     public void UnitSell(int unitNum)
     {
@@ -59,7 +60,6 @@ public class UnitManager : MonoBehaviour
             }
         }
         CostManager.instance.AddToGold(LevelManager.instance.List[unitNum].pluscost);
-        LevelManager.instance.SetLevelContents();
     }
 
     public void GraveGenerate(Vector3 pos, int unitNum)

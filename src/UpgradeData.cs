@@ -95,6 +95,7 @@ public class UpgradeData : MonoBehaviour
         UpgradeManager.instance.UpgradeDatas.Remove(gameObject);
         UpgradeManager.instance.curUpgradeSlot--;
         UpgradeManager.instance.SortOfUpgradeData();
+        LevelManager.instance.SetLevelContents();
         Destroy(gameObject);
     }
 

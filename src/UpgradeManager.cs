@@ -77,6 +77,7 @@ public class UpgradeManager : MonoBehaviour
             data.moveSpeed = bagData.moveSpeed;
             SummonMember(id);
         }
+        SkillCreate.instance.PassiveSkillActiveUpdate();
     }
 
     public bool CheckIfMonInMember(int id)

@@ -23,7 +23,7 @@ public static partial class Scenes
         Build.Button("ReviewGoButton", ui.reviewScreen.transform, ui, "ReviewGo");
         Build.Button("QuitButton", ui.ExitScreen.transform, ui, "QuitGame");
         Build.Button("FBButton", ui.OptionScreen.transform, ui, "FBGo");
-        Build.Button("DevilEvolutionButton", ui.ExitScreen.transform, ui, "DevilEvolutionGo");
+        Build.Button("OtherGameButton", ui.ExitScreen.transform, ui, "DevilEvolutionGo");
 
         // Options: sound switches and language (the tutorial replay is added in GameTutorial).
         SoundManager sound = GameObject.Find("SoundManager").GetComponent<SoundManager>();
@@ -36,6 +36,7 @@ public static partial class Scenes
         {
             Build.Button("L_" + languages[i], ui.L_SelectScreen.transform, translation, "ReStartTranNum", i);
         }
+        CloseButton("Cancel", ui.L_SelectScreen);
         Build.Button("L_Agree", ui.L_SelectReCheckScreen.transform, translation, "ReStartGame");
 
         GameMain();
@@ -54,7 +55,11 @@ public static partial class Scenes
         CashShopManager cashShop = Build.Add<CashShopManager>("CashShopManager", canvas);
         cashShop.goldBonusText = Build.Add<Text>("goldBonusText", ui.Screen[4].transform);
         cashShop.goldBonus = 1000;
-        Build.Button("SummonBonusAD", ui.Screen[4].transform, GameObject.Find("ADManager").GetComponent<ADManager>(), "ShowRewardedAd");
+        // The summon bonus ad has an ADManager of its own, whose reward is the summon bonus. It wakes
+        // after the first one, which stays ADManager.instance.
+        ADManager summonBonusAD = Build.Add<ADManager>("SummonBonusADManager");
+        summonBonusAD.eventNum = 2;
+        Build.Button("SummonBonusAD", ui.Screen[4].transform, summonBonusAD, "ShowRewardedAd");
     }
 
     /// <summary>
@@ -91,7 +96,10 @@ public static partial class Scenes
         Build.Fill(main);
 
         // Rebirth: the maxed first row opens rebirthScreen, whose button asks again; agreeing rebirths.
+        // Each screen's own toggle closes it.
         Build.Button("RebirthButton", ui.rebirthScreen.transform, ui, "RebirthREScreenOpen");
+        Build.Button("Cancel", ui.rebirthScreen.transform, ui, "RebirthScreenOpen");
+        Build.Button("Cancel", ui.rebirthREScreen.transform, ui, "RebirthREScreenOpen");
         Button agree = Build.Button("RebirthAgree", ui.rebirthREScreen.transform, main, "RebirthLevelPlus");
         agree.onClick.AddPersistentListener(ui, "RebirthREScreenOpen");
         Build.Button("BuyBagSlot", ui.BuyBagSlotScreen.transform, main, "AddToBagSolt1");
@@ -134,7 +142,7 @@ public static partial class Scenes
             new[] { npc.bongbaPoint, npc.lilyPoint, npc.boyPoint }[i].position = villagers[i].transform.position + new Vector3(0f, -1.5f, 0f);
         }
         npc.redPortal = Build.Obj("redPortal", town.transform);
-        Build.Button("BossLevelPortal", town.transform, npc, "BossLevelOpen");
+        Build.Button("BossLevelPortal", npc.redPortal.transform, npc, "BossLevelOpen");
         Build.Fill(npc);
     }
 

@@ -94,14 +94,24 @@ public static partial class Scenes
         gamble.gambleResetButton = Build.Button("gambleResetButton", ui.GambleScreen.transform, gamble, "ResetGamble");
         Build.Button("GambleClose", ui.GambleScreen.transform, ui, "GambleScreenClose");
 
-        // Unit levels: one row per member on the field, indexed by unit number 0 to 56.
+        // Unit levels: one row per member on the field, indexed by unit number 0 to 56, each named
+        // as in the inspector.
         LevelManager levels = Build.Add<LevelManager>("LevelManager");
         levels.scroll = Build.Obj("LevelScroll", ui.Screen[1].transform);
         levels.button = Engine.Prefab(Build.Fill(Build.Add<LevelUp>("LevelUp")).gameObject);
-        levels.List = new LevelManager.LevelUpList[57];
+        string[] names =
+        {
+            "", "Squirrel", "Rabbit", "Cat", "Slime", "Dwarf Girl", "Skeleton", "Bat", "Mummy", "Scorpion", "Ghost",
+            "Shade", "Ice fairy", "Bigfoot", "Gagsi", "Musa", "Pythoness", "Guardian", "Fox", "Succubus", "Giant",
+            "Skull Cap", "Anubis", "Dracula", "Nightmare", "Chiu", "Valkyrie", "Black cat", "Bongba", "Black Witch Lily", "Friend Roy",
+            "Zeus", "Odin", "Osiris", "Hwan-In", "Gaia", "Praya", "Isis", "Margo", "Shadow", "Zombie",
+            "Marionette", "lich", "Dragon", "Lucifer", "Sword Man", "Spear Man", "Mercenary", "Spear knight", "Red knight", "Golden Knight",
+            "Black Knight", "Legendary Black Knight", "Legendary Wizard", "Legendary Mercenary", "Legendary Blue Knight", "Legendary White Knight"
+        };
+        levels.List = new LevelManager.LevelUpList[names.Length];
         for (int i = 0; i < levels.List.Length; i++)
         {
-            levels.List[i] = new LevelManager.LevelUpList { unitname = "Unit" + i, unitnameScript = i.ToString(), count = 1, buttoncount = 1, gain = 1f };
+            levels.List[i] = new LevelManager.LevelUpList { unitname = names[i], unitnameScript = names[i], count = 1, buttoncount = 1, gain = 1f };
         }
     }
 }

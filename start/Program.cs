@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
@@ -22,7 +23,7 @@ public static class Program
         PlayerPrefs.Flush();
     }
 
-    /// <summary>tap NAME, call NAME.Method [int], wait SECONDS, key Escape, show [NAME].</summary>
+    /// <summary>tap NAME [N], call NAME.Method [int], wait SECONDS, key Escape, show [NAME].</summary>
     public static void Run(string line)
     {
         string[] words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
@@ -39,11 +40,16 @@ public static class Program
                 Engine.Step();
                 break;
             case "wait":
-                Engine.Run(double.Parse(rest, CultureInfo.InvariantCulture));
+                if (!double.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds)) Console.WriteLine("wait needs seconds: " + rest);
+                else Engine.Run(seconds);
                 break;
             case "key":
-                Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest));
-                Engine.Step();
+                if (!Enum.TryParse(rest, out KeyCode key) || !Enum.IsDefined(key)) Console.WriteLine("no key " + rest);
+                else
+                {
+                    Input.Press(key);
+                    Engine.Step();
+                }
                 break;
             case "show":
                 Show(rest);
@@ -54,9 +60,14 @@ public static class Program
         }
     }
 
+    /// <summary>NAME, or NAME N for the N-th active object of that name, in the order show lists them.</summary>
     static void Tap(string name)
     {
-        GameObject go = GameObject.Find(name);
+        int space = name.LastIndexOf(' ');
+        if (space < 1 || !int.TryParse(name.Substring(space + 1), out int n)) n = 1;
+        else name = name.Substring(0, space);
+        List<GameObject> named = Engine.Objects().FindAll(each => each.name == name);
+        GameObject go = n >= 1 && n <= named.Count ? named[n - 1] : null;
         Button button = go == null ? null : go.GetComponent<Button>();
         if (button == null) Console.WriteLine("no button " + name);
         else if (button.interactable) button.onClick.Invoke();
@@ -65,10 +76,16 @@ public static class Program
     static void Call(string target)
     {
         string[] parts = target.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-        int dot = parts[0].LastIndexOf('.');
+        int dot = parts.Length > 0 ? parts[0].LastIndexOf('.') : -1;
+        int number = 0;
+        if (dot < 1 || (parts.Length > 1 && !int.TryParse(parts[1], out number)))
+        {
+            Console.WriteLine("call needs NAME.Method [int]: " + target);
+            return;
+        }
         string name = parts[0].Substring(0, dot);
         string method = parts[0].Substring(dot + 1);
-        object arg = parts.Length > 1 ? int.Parse(parts[1]) : null;
+        object arg = parts.Length > 1 ? number : null;
         GameObject go = GameObject.Find(name);
         if (go != null)
         {

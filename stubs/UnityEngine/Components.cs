@@ -102,24 +102,19 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour
     {
-        public virtual float Reach { get { return 0.5f; } }
-
+        /// <summary>Every collider reaches half a unit from its object.</summary>
         internal bool Overlaps(Collider2D other)
         {
-            return Vector3.Distance(transform.position, other.transform.position) < Reach + other.Reach;
+            return Vector3.Distance(transform.position, other.transform.position) < 1f;
         }
     }
 
     public class CircleCollider2D : Collider2D
     {
-        public float radius = 0.5f;
-        public override float Reach { get { return radius; } }
     }
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = new Vector2(1f, 1f);
-        public override float Reach { get { return Mathf.Min(size.x, size.y) / 2f; } }
     }
 
     public class Rigidbody2D : Component

@@ -88,8 +88,6 @@ namespace UnityEngine
                 if (child.gameObject.active) Rewind(child.gameObject);
         }
 
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         /// <summary>Scene building hook: adds a component without waking it.</summary>
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 

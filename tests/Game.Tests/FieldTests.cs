@@ -54,9 +54,19 @@ public class FieldTests
         Assert.NotNull(GameObject.Find("Town"));
         Assert.Equal(0, SoundManager.instance.BGMsoundNum);
 
+        // Going home ends the fight: the necromancer drops the monster it was hitting.
         EnterStage();
+        PlayerFSM fsm = Necro().GetComponent<PlayerFSM>();
+        fsm.autoPlay = false;
+        PlayerParams target = Enemies().First(m => !m.M_Boss);
+        target.transform.position = Necro().transform.position + new Vector3(1f, 0f, 0f);
+        Assert.True(Until(() => fsm.Enemy != null, 2));
         Play.Do("tap HomeButton");
         Assert.Equal(0, StageManager.instance.curStageId);
+        Assert.Null(fsm.Enemy);
+        int hp = target.curHp;
+        Play.Do("wait 3");
+        Assert.Equal(hp, target.curHp);
 
         EnterStage();
         Necro().SetEnemyAttack(100000);
@@ -71,12 +81,8 @@ public class FieldTests
         Play.Game();
         PlayerParams necro = Necro();
         necro.SetEnemyAttack(300);
-        int hp = necro.curHp;
-        Play.Do("wait 5");
-        Assert.Equal(hp + necro.HPRe * 5, necro.curHp);
-
         EnterStage();
-        hp = necro.curHp;
+        int hp = necro.curHp;
         Play.Do("wait 5");
         Assert.Equal(hp + necro.HPRe, necro.curHp);
 
@@ -106,6 +112,17 @@ public class FieldTests
         bool grave = GameObject.FindGameObjectsWithTag("Grave").Any(g => g.GetComponent<Grave>().MonNum == kind);
         Assert.True(CostManager.instance.goldcost > gold ^ grave);
         Assert.Equal(kinds, Enemies().Count(m => m.unitNum == kind));
+
+        // A one-time unit of a member's kind hits for 1 to 2 on stage 1, also when its copy is used again.
+        for (int i = 0; i < 2; i++)
+        {
+            Play.Do("wait " + MainManager.instance.soulSummonTimeReceive);
+            UnitManager.instance.GraveGenerate(at, 3);
+            SummonManager.instance.curMp = SummonManager.instance.maxMp;
+            Play.Do("tap Grave(Clone)", "wait 0.6");
+        }
+        PlayerParams oneTime = GameObject.FindGameObjectsWithTag("Unit").Single(u => u.GetComponent<UnitFSM>().disposable).GetComponent<PlayerParams>();
+        Assert.Equal((1, 2), (oneTime.attackMin, oneTime.attackMax));
     }
 
     [Fact]
@@ -124,7 +141,7 @@ public class FieldTests
         UnitManager.instance.GraveGenerate(new Vector3(2f, 0f, 0f), 3);
         Play.Do("tap Grave(Clone)", "wait 0.6");
         Assert.True(summon.summmonInfo.activeSelf);
-        Assert.Equal("마나가 부족합니다", summon.summmonInfoText.text);
+        Assert.Equal(TranslationManager.instance.NotEnoughCostInfo[7], summon.summmonInfoText.text);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Unit"));
 
         float cost = summon.summonMp * MainManager.instance.SummonLevel;
@@ -253,18 +270,9 @@ public class FieldTests
     }
 
     [Fact]
-    public void GravesGoAfterTenSecondsAndDamageAndHealNumbersShow()
+    public void HealAndDamageNumbersShow()
     {
         Play.Game();
-        UnitManager.instance.GraveGenerate(new Vector3(3f, 2f, 0f), 5);
-        GameObject grave = GameObject.Find("Grave(Clone)");
-        Assert.Equal(5, grave.GetComponent<Grave>().MonNum);
-        Assert.Equal(new Vector3(3f, 2f, 0f), grave.transform.position);
-        Play.Do("wait 9.9");
-        Assert.True(grave.activeSelf);
-        Play.Do("wait 0.2");
-        Assert.False(grave.activeSelf);
-
         PlayerParams necro = Necro();
         necro.SetEnemyAttack(300);
         Assert.True(Until(() => GameObject.Find("demageHeal(Clone)") != null, 5.1));

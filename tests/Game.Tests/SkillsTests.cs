@@ -95,6 +95,8 @@ public class SkillsTests
         Assert.Equal((4, "30"), Shown()[0]);
         Assert.True(meteor);
         Assert.NotEqual(9, Items()[1].id);
+        // A new game's necromancer is level 1, which caps the rerolled skill.
+        Assert.Equal("1", Items()[1].levelText.text);
 
         Play.Launch(true);
         Play.Do("wait 4.5");
@@ -166,6 +168,15 @@ public class SkillsTests
         UpgradeData memberRow = UpgradeManager.instance.UpgradeDatas[0].GetComponent<UpgradeData>();
         Assert.Equal(10, unit.passivemaxHpSkillPlusReceive);
         memberRow.AbilityReceiveButton();
+        Assert.Equal("10", member.plusSkillhpText.text);
+
+        // A member who joins while the passive is held gets it too.
+        SummonManager.instance.curMp = SummonManager.instance.maxMp;
+        UnitManager.instance.GraveGenerate(Vector3.zero, 2);
+        Play.Do("tap Grave(Clone)", "wait 0.6");
+        PlayerParams joined = GameObject.FindGameObjectsWithTag("Unit").Single(u => u.GetComponent<PlayerParams>().unitNum == 2).GetComponent<PlayerParams>();
+        Assert.Equal(10, joined.passivemaxHpSkillPlusReceive);
+        UpgradeManager.instance.UpgradeDatas.Single(row => row.GetComponent<UpgradeData>().id == 2).GetComponent<UpgradeData>().AbilityReceiveButton();
         Assert.Equal("10", member.plusSkillhpText.text);
 
         Play.Do("wait 90");

@@ -49,6 +49,19 @@ public class StartTests
     }
 
     [Fact]
+    public void MistypedCommandsSayWhatIsWrongAndTheGameGoesOn()
+    {
+        Play.Launch();
+        string[] lines = { "wait x", "key Enter", "call Foo", "call GameStart.SelectLanguage one", "tap English 5" };
+        foreach (string line in lines)
+        {
+            Assert.Single(Play.Do(line).Split('\n', System.StringSplitOptions.RemoveEmptyEntries));
+        }
+        Play.Do("wait 0.2", "tap English 1", "wait 0.5");
+        Assert.Equal("Game", Engine.sceneName);
+    }
+
+    [Fact]
     public void ThreadSafeStoreCreatesOncePerKey()
     {
         List<int> created = new List<int>();

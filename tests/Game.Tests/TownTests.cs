@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -55,8 +56,17 @@ public class TownTests
         Play.Do("tap OptionButton", "tap StageButton");
         Assert.False(Shown("OptionScreen"));
         Assert.True(Shown("StageScreen"));
-        Play.Do("call UIManager.RebirthScreenOpen", "call UIManager.RebirthScreenOpen");
+        Play.Do("tap Cancel");
+        Assert.False(Shown("StageScreen"));
+        Play.Do("call UIManager.RebirthScreenOpen", "tap RebirthButton", "tap Cancel 2");
+        Assert.False(Shown("rebirthREScreen"));
+        Play.Do("tap Cancel");
         Assert.False(Shown("rebirthScreen"));
+
+        // The language list has its cancel button too, after the option screen's.
+        Play.Do("tap OptionButton", "tap LanguageButton", "tap Cancel 2");
+        Assert.False(Shown("L_SelectScreen"));
+        Assert.True(Shown("OptionScreen"));
     }
 
     [Fact]
@@ -69,14 +79,17 @@ public class TownTests
         Assert.True(Shown("reviewScreen"));
         Assert.Equal(0, PlayerPrefs.GetInt("ReviewCount"));
 
-        string printed = Play.Do("call UIManager.FBGo", "call UIManager.DevilEvolutionGo", "tap ReviewGoButton");
-        Assert.Contains("OpenURL https://www.facebook.com/qualanopage/", printed);
-        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.QualaNo.DevilEvolution", printed);
-        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.QualaNo.Necromancer", printed);
+        string review = Play.Do("tap ReviewGoButton");
         Assert.Equal(100, PlayerPrefs.GetInt("ReviewCount"));
         Assert.False(Shown("reviewButtonScreen"));
 
-        Play.Do("key Escape", "tap QuitButton");
+        // The page, the review and the other game each open their own address.
+        Play.Do("key Escape");
+        string[] links = { review, Play.Do("tap OtherGameButton"), Play.Do("call UIManager.FBGo") };
+        Assert.All(links, printed => Assert.StartsWith("OpenURL https://", printed));
+        Assert.Equal(3, links.Distinct().Count());
+
+        Play.Do("tap QuitButton");
         Assert.True(Engine.quit);
     }
 

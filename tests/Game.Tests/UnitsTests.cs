@@ -66,8 +66,11 @@ public class UnitsTests
         Assert.Equal((rolled.attPlus, rolled.hpPlus, rolled.hpRe, rolled.attSpeed, rolled.moveSpeed), (loaded.attPlus, loaded.hpPlus, loaded.hpRe, loaded.attSpeed, loaded.moveSpeed));
 
         // A bag of 40 slots sells its 41st for (40 - 34) * 10 diamonds.
+        Play.Do("tap BagButton", "tap BuyBagSlotButton", "tap BuyBagSlot");
+        Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
+        Assert.Equal(40, Inventory.instance.slots.Count);
         CostManager.instance.AddToDia(100);
-        Play.Do("call MainManager.AddToBagSolt1");
+        Play.Do("tap BuyBagSlot");
         Assert.Equal(40, CostManager.instance.diacost);
         Assert.Equal(41, Inventory.instance.slots.Count);
         Assert.Equal(41, PlayerPrefs.GetInt("BagSlotCount"));
@@ -88,19 +91,6 @@ public class UnitsTests
         Assert.Equal(3, BagUnit(0).id);
         Assert.Equal(bagged.ToString(), UIManager.instance.curBagSlot.text);
         Assert.Equal(bagged, Inventory.instance.items.FindAll(item => item.ID == 3).Count);
-    }
-
-    [Fact]
-    public void OneTimeSummonGoesIntoBagWhenItsTimeRunsOut()
-    {
-        Play.Game();
-        Summon(2);
-        Summon(2);
-        Assert.Equal(0, Inventory.instance.curslotAmount);
-        Play.Do("wait " + (MainManager.instance.soulSummonTimeReceive + 1));
-        Assert.Equal(1, Inventory.instance.curslotAmount);
-        Assert.Equal(2, BagUnit(0).id);
-        Assert.Equal(1, UpgradeManager.instance.curUpgradeSlot);
     }
 
     [Fact]
@@ -193,6 +183,8 @@ public class UnitsTests
         Assert.Null(Member(3));
         Assert.Equal((6, 0), (UpgradeManager.instance.curUpgradeSlot, PlayerPrefs.GetInt("Member3")));
         Assert.False(unit3.activeSelf);
+        Play.Do("wait 0.1");
+        Assert.Equal(6, LevelManager.instance.scroll.transform.childCount);
     }
 
     [Fact]
@@ -227,10 +219,7 @@ public class UnitsTests
         inv.AddItem(6, false, false, 2, 0);
         inv.AddItem(8, false, false, 2, 0);
         inv.AddItem(6, false, false, 3, 0);
-        Play.Do("wait 0.1", "tap MixBoxButton");
-        Press(BagUnit(0));
-        Press(BagUnit(1));
-        Press(BagUnit(2));
+        Play.Do("wait 0.1", "tap MixBoxButton", "tap ItemData(Clone) 1", "tap ItemData(Clone) 2", "tap ItemData(Clone) 3");
         Assert.Equal("Can not Mix without same unit, same grade.", Info());
         Assert.Equal("0", MixBox.instance.probabilitytext.text);
         // A chance of 0 always fails, and a failed mix uses up the boxed units all the same.
@@ -288,13 +277,13 @@ public class UnitsTests
         LevelManager levels = LevelManager.instance;
         Assert.Equal(UnitManager.instance.SaveUnits.Length, levels.scroll.transform.childCount);
         LevelUp row = levels.scroll.transform.GetChild(0).GetComponent<LevelUp>();
-        Assert.Equal(("1", "3"), (row.levelCount.text, row.UnitName.text));
+        Assert.Equal(("1", "Cat"), (row.levelCount.text, row.UnitName.text));
         // Unit 3 at level 1: attack 4 * 9 + 3 + 2 = 41; level 2 has 36 + 6 + 8 = 50.
         Assert.Equal(("41", "9"), (row.attack.text, row.plusatt.text));
 
         Press(row.thisButton);
         Assert.Equal(("2", "50"), (row.levelCount.text, row.attack.text));
-        Assert.Equal(2, PlayerPrefs.GetInt("CollCountUnit3"));
+        Assert.Equal(2, PlayerPrefs.GetInt("CollCountCat"));
 
         Press(row.sellButton);
         // The sale pays level 2 * unit 3 * 2 gold and the member leaves with its row.

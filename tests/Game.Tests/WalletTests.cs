@@ -23,19 +23,6 @@ public class WalletTests
     }
 
     [Fact]
-    public void BagSlotIsRefusedWithoutDiamondsAndBoughtWithThem()
-    {
-        Play.Game(("Dia", 5));
-        Play.Do("call UIManager.BuyBagSlotScreenOpen", "tap BuyBagSlot");
-        Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
-        Assert.True(CostManager.instance.notEnoughScreen.activeSelf);
-        Assert.Equal((40, 5), (Inventory.instance.slotAmount, CostManager.instance.diacost));
-
-        Play.Do("call CostManager.AddToDia 55", "tap BuyBagSlot");
-        Assert.Equal((41, 0, 41), (Inventory.instance.slotAmount, CostManager.instance.diacost, PlayerPrefs.GetInt("BagSlotCount")));
-    }
-
-    [Fact]
     public void MessagesShowThenHide()
     {
         Play.Game();
@@ -52,6 +39,15 @@ public class WalletTests
         Assert.DoesNotContain("short", shown);
         Assert.DoesNotContain("+50", shown);
         Assert.DoesNotContain("Get 50", shown);
+
+        // The same message again a second later stays its own full time.
+        CostManager.instance.TextInfoScreen("again");
+        Play.Do("wait 1");
+        CostManager.instance.TextInfoScreen("again");
+        Play.Do("wait 1.5");
+        Assert.True(CostManager.instance.infoScreen.activeSelf);
+        Play.Do("wait 0.6");
+        Assert.False(CostManager.instance.infoScreen.activeSelf);
     }
 
     [Fact]
@@ -88,11 +84,12 @@ public class WalletTests
         Item item = itemDatabase().FetchItemByID(5);
         Assert.Equal((Inventory.instance.CalculateAB(item.Att, 1, 7) + 100).ToString(), UIManager.instance.BagAbilityScreen.GetComponent<AbilityReceive>().attText.text);
 
-        // A unit of it raised on the field gets the collection bonus too.
-        GameObject unit = SummonManager.instance.Units[4].GetPooledObject();
-        unit.SetActive(true);
-        SummonManager.instance.SummonUnitInit(unit, 5);
-        Assert.Equal((item.Hp + 1000, item.Att + 500), (unit.GetComponent<PlayerParams>().maxHp, unit.GetComponent<PlayerParams>().attackMin));
+        // A member of it raised from a grave gets the collection bonus too.
+        SummonManager.instance.curMp = SummonManager.instance.maxMp;
+        UnitManager.instance.GraveGenerate(Vector3.zero, 5);
+        Play.Do("tap Grave(Clone)", "wait 0.6");
+        PlayerParams unit = GameObject.FindWithTag("Unit").GetComponent<PlayerParams>();
+        Assert.Equal((item.Hp + 1000, item.Att + 500), (unit.maxHp, unit.attackMin));
     }
 
     [Fact]
@@ -102,28 +99,36 @@ public class WalletTests
         Play.Do("tap CashShopButton");
         Assert.Contains("goldBonusText: 1000", Play.Do("show CashShopScreen"));
 
-        ADManager.instance.eventNum = 1;
         Play.Do("tap SummonBonusAD");
-        Assert.Equal(0, CostManager.instance.diacost);
+        Assert.Equal(0, CashShopManager.instance.summonBonusTime);
         try
         {
             Advertisement.testReady = true;
             Advertisement.testResult = ShowResult.Skipped;
             Play.Do("tap SummonBonusAD");
-            Assert.Equal(0, CostManager.instance.diacost);
+            Assert.Equal(0, CashShopManager.instance.summonBonusTime);
             Advertisement.testResult = ShowResult.Finished;
             Play.Do("tap SummonBonusAD");
-            Assert.Equal(15, CostManager.instance.diacost);
+            Assert.Equal(0, CostManager.instance.diacost);
+            Assert.Equal(300, CashShopManager.instance.summonBonusTime);
 
-            ADManager.instance.eventNum = 2;
-            Play.Do("tap SummonBonusAD");
+            // The event chest's gem panel plays its ad for 15 diamonds.
+            Play.Do("call UIManager.StageScreenOpen", "tap StageRow(Clone)");
+            EventUnit chest = GameObject.Find("Chest").GetComponent<EventUnit>();
+            while (!UIManager.instance.EventChestScreen.activeSelf)
+            {
+                chest.ResetalreadyOpen();
+                chest.OpenUI();
+            }
+            Play.Do("tap EventChestAD");
+            Assert.Equal(15, CostManager.instance.diacost);
+            Assert.False(UIManager.instance.EventChestScreen.activeSelf);
         }
         finally
         {
             Advertisement.testReady = false;
         }
         Assert.False(PlayerPrefs.HasKey("ADPass"));
-        Assert.Equal(300, CashShopManager.instance.summonBonusTime);
         Assert.Equal(RolledGrade(false) + 1, RolledGrade(true));
 
         // It counts down each second and then ends.
