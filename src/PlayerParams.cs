@@ -166,6 +166,13 @@ public class PlayerParams : MonoBehaviour
                     HPInspector = maxHp;
                     ATTInspector = attackMax;
                     InitHpBarSize();
+                    // A member gets its collection bonus each time; one-time units, units raised
+                    // by the summon skill and bubbles have none.
+                    UnitFSM fsm = GetComponent<UnitFSM>();
+                    if (!fsm.disposable && !fsm.bubbleEffect)
+                    {
+                        PlusLevelUpdate();
+                    }
                 }
 
             }
@@ -302,8 +309,8 @@ public class PlayerParams : MonoBehaviour
     public void PlusLevelUpdate()
     {
 
-        // unitNum is 1-based, which matches the numbered list below. Call this once after
-        // InitParams, because it adds onto the current values.
+        // unitNum is 1-based, which matches the numbered list below. InitParams calls this once
+        // at the end of a member's stats, because it adds onto the current values.
         plusLevel = CollectionManager.instance.List[unitNum - 1].plusLevel;
         maxHp = maxHp + ( (plusLevel-1) * 1000);
 

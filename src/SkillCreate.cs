@@ -309,6 +309,11 @@ public class SkillCreate : MonoBehaviour
     IEnumerator PassiveSkillActive(int id, int attPlus, int hpPlus, int hpRe, int coolTime, int moveSpeed, bool onOff)
     {
         yield return new WaitForSeconds(0.5f);
+        // Kept for members who join later, also when no unit is out yet.
+        if (id == 10) curmoveSpeed = moveSpeed;
+        if (id == 11) curhpRe = hpRe;
+        if (id == 13) curattPlus = attPlus;
+        if (id == 14) curhpPlus = hpPlus;
         GameObject[] Units = GameObject.FindGameObjectsWithTag("Unit");
         for (int i = 0; i < Units.Length; i++)
         {
@@ -318,22 +323,18 @@ public class SkillCreate : MonoBehaviour
             {
                 fsm.moveSkillAniSpeed = moveSpeed;
                 fsm.moveSkillPlusSpeed = moveSpeed;
-                curmoveSpeed = moveSpeed;
             }
             if (id == 11) 
             {
                 params3.passiveHPReSkillReceive = (int)hpRe;
-                curhpRe = hpRe;
             }
             if (id == 13)
             {
                 params3.passiveattackMinSkillPlusReceive = (int)attPlus;
-                curattPlus = attPlus;
             }
             if (id == 14)
             {
                 params3.passivemaxHpSkillPlusReceive = (int)hpPlus;
-                curhpPlus = hpPlus;
             }
             params3.InitParams();
         }

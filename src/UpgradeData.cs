@@ -137,7 +137,6 @@ public class UpgradeData : MonoBehaviour
             params3.maxHpPlusReceive = hpPlus;
             params3.HPReReceive = hpRe;
             params3.InitParams();
-            params3.PlusLevelUpdate();
             if (params3.godTier != null)
             {
                 params3.godTier.SetActive(ranGrade == 7);

@@ -147,15 +147,37 @@ public class SkillsTests
     }
 
     [Fact]
+    public void BubbleShotTakesTheSkillDamageAsItsAttack()
+    {
+        Play.Game(Held((1, 3)));
+        Play.Do("wait 30");
+        SummonManager.instance.curMp = 50;
+        Assert.DoesNotContain("Error", Play.Do("tap SkillButton1", "wait 0.5"));
+        PlayerParams bubble = Engine.Objects().First(g => g.name == "Bubble(Clone)").GetComponent<PlayerParams>();
+        Assert.Equal((int)SkillCreate.instance.activeSkills[1].ActiveSkillDamage, bubble.attackMin);
+    }
+
+    [Fact]
     public void SummonSkillRaisesTenOneTimeUnits()
     {
-        Play.Game(Held((0, 3)));
+        // Their kind is in the collection, but only members get its bonus.
+        Play.Game(Held((0, 3)).Append(("Collection1", 1)).ToArray());
         Play.Do("wait 60");
         SummonManager.instance.curMp = 50;
         Play.Do("tap SkillButton0");
         UnitFSM[] raised = GameObject.FindGameObjectsWithTag("Unit").Select(u => u.GetComponent<UnitFSM>()).Where(u => u.skillUnit).ToArray();
         Assert.Equal(10, raised.Length);
         Assert.All(raised, u => Assert.Equal(30, u.GetComponent<PlayerParams>().attackMin));
+    }
+
+    [Fact]
+    public void PassiveTurnedOnWithNoUnitOutReachesMemberWhoJoinsLater()
+    {
+        Play.Game(Held((13, 2)).Concat(new[] { ("Item_ID0", 1), ("Item_Grade0", 1) }).ToArray());
+        Play.Do("wait 1", "tap BagButton", "tap ItemData(Clone)", "tap BagUnitAdd");
+        PlayerParams unit = GameObject.FindWithTag("Unit").GetComponent<PlayerParams>();
+        Item item = UpgradeManager.instance.Upgradedatabase.FetchItemByID(1);
+        Assert.Equal(Inventory.instance.CalculateAB(item.Att, 1, 1) + (int)SkillCreate.instance.activeSkills[13].ActiveSkillDamage, unit.attackMin);
     }
 
     [Fact]

@@ -90,6 +90,12 @@ public class WalletTests
         Play.Do("tap Grave(Clone)", "wait 0.6");
         PlayerParams unit = GameObject.FindWithTag("Unit").GetComponent<PlayerParams>();
         Assert.Equal((item.Hp + 1000, item.Att + 500), (unit.maxHp, unit.attackMin));
+
+        // It keeps it when another member joins and every unit is rebuilt.
+        SummonManager.instance.curMp = SummonManager.instance.maxMp;
+        UnitManager.instance.GraveGenerate(Vector3.zero, 2);
+        Play.Do("tap Grave(Clone)", "wait 0.6");
+        Assert.Equal((item.Hp + 1000, item.Att + 500), (unit.maxHp, unit.attackMin));
     }
 
     [Fact]
