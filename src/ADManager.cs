@@ -21,7 +21,8 @@ public class ADManager : MonoBehaviour
     public void ShowRewardedAd()
     {
         // With adPass 0 a rewarded video plays, or nothing happens if it is not ready. Any other
-        // value grants the reward at once without an ad.
+        // value grants the reward at once without an ad, and closes the event chest as a finished
+        // ad does.
         if(adPass == 0)
         {
             if (Advertisement.IsReady("rewardedVideo"))
@@ -37,7 +38,7 @@ public class ADManager : MonoBehaviour
             if (eventNum == 1)
             {
                 CostManager.instance.AddToDia(15);
-
+                UIManager.instance.EventChestClose();
             }
             if (eventNum == 2)
             {

@@ -27,12 +27,14 @@ public class EventHamjel : MonoBehaviour
         // On stage 999 the creature is hidden.
         if (StageManager.instance.curStageId == 999)
             this.gameObject.SetActive(false);
-        MovePig();
+        else
+            MovePig();
     }
 
     /// <summary>
     /// Clears the touch flags and re-enables the collider that DisappearTime turns off. It then
-    /// places the creature within ±2.5 units of the player on each axis.
+    /// places the creature within ±2.5 units of the player on each axis, where it stays until
+    /// DisappearTime picks its first target.
     /// </summary>
     public void MovePig()
     {
@@ -47,6 +49,7 @@ public class EventHamjel : MonoBehaviour
         RandomPosx = Random.Range(-2.5f, 2.5f);
         RandomPosy = Random.Range(-2.5f, 2.5f);
         transform.position = new Vector3(player.position.x + RandomPosx, player.position.y + RandomPosy);
+        PlayerRandomPos = transform.position;
 
         StartCoroutine(DisappearTime());
     }

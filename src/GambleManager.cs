@@ -132,14 +132,14 @@ public class GambleManager : MonoBehaviour
 
     /// <summary>
     /// Counts purchases since the last refresh and saves the count, so it survives restarts.
-    /// Reaching the slot count triggers a refresh.
+    /// Reaching the slot count triggers a free refresh.
     /// </summary>
     public void AllBuyItems()
     {
         allBuyItemsNum++;
         if (allBuyItemsNum >= GambleSlotAmount)
         {
-            ResetGamble();
+            ResetItem();
             allBuyItemsNum = 0;
         }
 
@@ -189,8 +189,11 @@ public class GambleManager : MonoBehaviour
             AddGamble(_id);
 
         }
-        // Every refresh, paid or timed, restarts the full cooldown.
+        // Every refresh, paid, timed or after the last purchase, restarts the full cooldown and
+        // the purchase count.
         gambleCoolCount = gambleCoolCountMax;
+        allBuyItemsNum = 0;
+        PlayerPrefs.SetInt("AllBuyItemsNum", allBuyItemsNum);
 
         TimeSpan span = TimeSpan.FromSeconds(gambleCoolCount);
 

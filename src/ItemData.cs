@@ -91,13 +91,13 @@ public class ItemData : MonoBehaviour
                         // Grade 7 units cannot enter the merge box.
                         if (ranGrade != 7)
                         {
-                            GameObject itemObj = Instantiate(Inventory.instance.inventoryItem);
                             // Takes the first empty merge-box slot; if none is empty the loop ends
-                            // without a break and the instantiated copy stays unparented.
+                            // without a break and no copy is made.
                             for (int i = 0; i < MixBox.instance.slotAmount; i++)
                             {
                                 if (MixBox.instance.slotsNum[i] == 999)
                                 {
+                                    GameObject itemObj = Instantiate(Inventory.instance.inventoryItem);
                                     check.SetActive(true);
                                     checkOn = true;
                                     itemObj.transform.SetParent(MixBox.instance.slots[i].transform);

@@ -105,9 +105,10 @@ public class MainManager : MonoBehaviour
         maintoadd.Level = 1;
         PlayerPrefs.SetInt("MainLevel" + 0, 1);
         // This goes through the normal purchase path at level 1. If gold covers 1 * Cost * 1 *
-        // rebirth, it buys level 2 and refreshes the rows. Otherwise nothing is charged and no
-        // refresh runs here.
+        // rebirth, it buys level 2. Otherwise nothing is charged. Either way the rows are
+        // refreshed with the new rebirth count.
         LevelUpButton(maintoadd);
+        UpdateMainData();
 
         reImage.SetActive(true);
         StartCoroutine(RebirthLevelPlusSec());
@@ -571,8 +572,8 @@ public class MainManager : MonoBehaviour
             {
                 if (database[i].Gold0_Dia1 == 0)
                 {
-                    // This check uses Level * Cost * Level without the rebirth factor.
-                    if (CostManager.instance.goldcost >= database[i].Level * database[i].Cost * database[i].Level)
+                    // ID 0 is priced with the rebirth factor, as LevelUpButton charges it.
+                    if (CostManager.instance.goldcost >= database[i].Level * database[i].Cost * database[i].Level * (database[i].ID == 0 ? rebirth : 1))
                     {
                         newButtonOn = 1;
                         mainDataList[i].GetComponent<MainData>().thisButton.GetComponent<Button>().interactable = true;
@@ -588,13 +589,13 @@ public class MainManager : MonoBehaviour
                 {
                     if (CostManager.instance.diacost >= database[i].Level * database[i].Cost * database[i].Level)
                     {
-                        // When ID 6 is affordable, its button is not enabled here and it does not
-                        // turn on newButton.
+                        // When ID 6 is affordable, its button is enabled but it does not turn on
+                        // newButton.
                         if (database[i].ID != 6)
                         {
                             newButtonOn = 1;
-                            mainDataList[i].GetComponent<MainData>().thisButton.GetComponent<Button>().interactable = true;
                         }
+                        mainDataList[i].GetComponent<MainData>().thisButton.GetComponent<Button>().interactable = true;
                     }
                     else
                     {

@@ -201,7 +201,7 @@ public class MixBox : MonoBehaviour
             {
                 if ((slots[i].GetComponentInChildren<ItemData>().ranGrade != firstTier))
                 {
-                    CostManager.instance.TextInfoScreen(TranslationManager.instance.textInfo[8]);
+                    CostManager.instance.TextInfoScreen(TranslationManager.instance.textInfo[7]);
                     UnableMix = true;
                     break;
                 }
@@ -259,9 +259,10 @@ public class MixBox : MonoBehaviour
             }
            
         }
-        else
+        else if (UnableMix == false)
         {
-            // On failure the units are consumed all the same.
+            // On failure the units are consumed all the same. A mix blocked by UnableMix uses up
+            // nothing; the box is only cleared below.
             CostManager.instance.AddAniText(TranslationManager.instance.textInfo[11]);
             for (int i = 0; i < slotAmount; i++)
             {

@@ -182,7 +182,7 @@ public class PlayerFSM : MonoBehaviour
     /// </summary>
     IEnumerator PlayerDead()
     {
-
+        GameObject deadEffect = DeadEffect;
         ani.Play("PCIdleAni" + UnitAniName);
         ChangeState(State.Dead);
         dead = true;
@@ -209,8 +209,8 @@ public class PlayerFSM : MonoBehaviour
         attacking = false;
         DeadEffect.SetActive(false);
         yield return new WaitForSeconds(2f);
-        // Only the DeadEffect stored by ChangeToPlayerDead is hidden here.
-        DeadEffect.SetActive(false);
+        // Only the effect of this death is hidden here, even if the hero died again since.
+        deadEffect.SetActive(false);
     }
 
     public void RevivePlayer()
@@ -438,8 +438,7 @@ public class PlayerFSM : MonoBehaviour
             ChangeState(State.Idle);
         }
 
-        // Both checks run in the same frame: after switching to Attack, an enemy farther than
-        // chaseDistance still forces Idle.
+        // An enemy within attackDistance is attacked. Only one beyond both distances is let go.
         if (GetDistanceFromPlayer() <= attackDistance)
         {
             curEnemy = Enemy;
@@ -449,9 +448,7 @@ public class PlayerFSM : MonoBehaviour
             ani.Play("PCAttAni" + UnitAniName);
             ChangeState(State.Attack);
         }
-
-
-        if (GetDistanceFromPlayer() > chaseDistance)
+        else if (GetDistanceFromPlayer() > chaseDistance)
         {
             curEnemy = null;
             Enemy = null;

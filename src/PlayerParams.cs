@@ -328,6 +328,7 @@ public class PlayerParams : MonoBehaviour
     {
         hpBar.color = new Color32(0, 0xff, 0xd5, 255);
         curHp = maxHp;
+        InitHpBarSize();
     }
     public void StartParams()
     {

@@ -17,8 +17,8 @@ public class Portal : MonoBehaviour
     {
         portalOn = false;
 
-        // Every call starts another timer, so repeated resets can let an earlier timer turn the
-        // portal on early.
+        // A new reset drops the earlier timer, so the portal waits the full five seconds again.
+        StopAllCoroutines();
         StartCoroutine(LoadNewStage());
         GetComponent<SpriteRenderer>().color = new Color32(140, 140, 140, 120);
     }

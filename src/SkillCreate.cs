@@ -95,7 +95,7 @@ public class SkillCreate : MonoBehaviour
             }
             if (id == 8)
             {
-                StartCoroutine(ActiveSkillTime(id, (int)activeSkills[id].ActiveSkillDamage));
+                StartCoroutine(ActiveSkillTime(id, 1f));
             }
             if(id == 9)
             {
@@ -114,7 +114,7 @@ public class SkillCreate : MonoBehaviour
     {
         GameObject[] Units = GameObject.FindGameObjectsWithTag("Unit");
 
-        if (id == 8)
+        if (id == 8 && Units.Length > 0)
         {
             int i = UnityEngine.Random.Range(0, Units.Length);
             Units[i].GetComponent<PlayerParams>().HPUp(activeSkills[id].ActiveSkillDamage);
@@ -289,7 +289,7 @@ public class SkillCreate : MonoBehaviour
         {
             for (int i = 0; i < activeSkills.Count; i++)
             {
-                activeSkills[i].ActiveSkillCoolCountMax = activeSkills[i].ActiveSkillCoolCountMax - (activeSkills[i].ActiveSkillCoolCountMax / (100 - (int)activeSkills[id].ActiveSkillDamage));
+                activeSkills[i].ActiveSkillCoolCountMax = activeSkills[i].ActiveSkillCoolCountMax + (int)activeSkills[id].ActiveSkillDamage;
                 if (activeSkills[i].ActiveSkillCoolCountMax < 0)
                 {
                     activeSkills[i].ActiveSkillCoolCountMax = 0;

@@ -302,7 +302,7 @@ public class SkillManager : MonoBehaviour
         {
             
             // notAllLock becomes true if any slot holds an unlocked skill. Empty slots are counted
-            // separately.
+            // separately: while one is left, a reroll can still open it.
             if(Skillslots[i].transform.GetComponentInChildren<SkillData>() != null)
             {
                 if(Skillslots[i].transform.GetComponentInChildren<SkillData>().lockthis == false)
@@ -317,7 +317,7 @@ public class SkillManager : MonoBehaviour
         }
 
         // 수정 전에는 스킬이 없으면 lock이 false되었고 데이터가 없으면 true로 주어지는 문제가 있어서 이부분을 바꿔줌
-        if(skillDataNum == 6)
+        if(skillDataNum > 0)
         {
             notAllLock = true;
             skillDataNum = 0;

@@ -1262,7 +1262,7 @@ public class TranslationManager : MonoBehaviour
             NPC_lilyTextList[10] = string.Empty;
             NPC_boyTextList[0] = "There are only a few monsters you can take with you.";
             NPC_boyTextList[1] = "Challenging the new boss's difficulty will increase their level limit.";
-            NPC_boyTextList[2] = string.Empty;
+            NPC_boyTextList[2] = "Passing the trial of the gods brings a big reward, \nbut it gets harder and harder.";
             NPC_boyTextList[3] = "I like this town.";
             NPC_boyTextList[4] = "I must practice hard to protect the town, too!";
             NPC_boyTextList[5] = "Yeah ... yeah, you are the one who received Isis' s grace.";

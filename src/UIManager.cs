@@ -289,10 +289,9 @@ public class UIManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// GetKeyDown is polled here in FixedUpdate, which may not run on every rendered frame, so a
-	/// back press can be missed.
+	/// GetKeyDown is true for the one frame of the press, so it is read every frame.
 	/// </summary>
-	private void FixedUpdate()
+	private void Update()
 	{
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
@@ -675,6 +674,10 @@ public class UIManager : MonoBehaviour
 		ExitScreen.SetActive(false);
 		TierSellMenu.SetActive(false);
 		reviewScreen.SetActive(false);
+		StageScreen.SetActive(false);
+		rebirthScreen.SetActive(false);
+		rebirthREScreen.SetActive(false);
+		BossLevelResetScreen.SetActive(false);
 	}
 
     /// <summary>

@@ -94,6 +94,7 @@ public class UnitFSM : MonoBehaviour
         curEnemyParams = null;
         spr = this.gameObject.GetComponent<SpriteRenderer>();
         playerParams = GetComponent<PlayerParams>();
+        playerParams.deadEvent.RemoveListener(CallDeadEvent);
         playerParams.deadEvent.AddListener(CallDeadEvent);
         spriteRenderer = GetComponent<SpriteRenderer>();
         HideSelection();
@@ -224,9 +225,11 @@ public class UnitFSM : MonoBehaviour
             a.transform.localScale = new Vector3(1, 1, 1);
             playerParams.isDead = true;
             curEnemyParams = null;
-            // dead is left false so that the pooled object can be reused cleanly.
-            // playerParams.isDead marks that the unit left the field.
-            dead = false;
+            // dead tells whoever attacks it to stop; Reseting clears it when the pooled object is
+            // used again. Its own target is told, as on dying.
+            dead = true;
+            if (Enemy != null)
+                Enemy.gameObject.SendMessage("CurrentEnemyDead");
             Enemy = null;
 
             startWait = true;
@@ -389,10 +392,9 @@ public class UnitFSM : MonoBehaviour
             if (disposable)
             {
                 dead = true;
-                // dead is converted to a bool test against the Transform here. The sender is only
-                // told when this object is still active, since SendMessage is not reliable on
-                // inactive objects.
-                if (Enemy != null && Enemy != dead)
+                // The target is only told when this object is still active, since SendMessage is
+                // not reliable on inactive objects.
+                if (Enemy != null)
                     if (this.gameObject.activeInHierarchy)
                         Enemy.gameObject.SendMessage("CurrentEnemyDead");
                 MainManager.instance.soulSummonSlots -= 1;
@@ -412,7 +414,7 @@ public class UnitFSM : MonoBehaviour
                 if (!dead)
                 {
                     dead = true;
-                    if (Enemy != null && Enemy != dead)
+                    if (Enemy != null)
                         if (this.gameObject.activeInHierarchy)
                             Enemy.gameObject.SendMessage("CurrentEnemyDead");
                     // RanPer falls between 0 and 99. Above 50 the enemy drops gold. Otherwise a

@@ -217,5 +217,7 @@ namespace UnityEngine
         internal bool started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+
+        public void StopAllCoroutines() { Engine.StopCoroutines(this); }
     }
 }

@@ -15,6 +15,8 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
 
+        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
+
         /// <summary>Scene building hook: a call set in the inspector, copied with its object by Instantiate.</summary>
         public void AddPersistentListener(Object target, string method, object arg = null) { persistent.Add((target, method, arg)); }
 

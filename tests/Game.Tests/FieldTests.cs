@@ -170,6 +170,33 @@ public class FieldTests
     }
 
     [Fact]
+    public void MonsterLetsGoOfOneTimeUnitWhoseTimeIsUp()
+    {
+        Play.Game();
+        SummonManager.instance.slotCount = 0;
+        SummonManager.instance.curMp = SummonManager.instance.maxMp;
+        UnitManager.instance.GraveGenerate(Necro().transform.position, 3);
+        Play.Do("tap Grave(Clone)", "wait 0.6");
+        UnitFSM oneTime = GameObject.FindWithTag("Unit").GetComponent<UnitFSM>();
+        MonsterManager.instance.MonsterSpon(1, 1);
+        Play.Do("wait 0.1");
+        UnitFSM monster = GameObject.FindWithTag("Enemy").GetComponent<UnitFSM>();
+        // In town neither side can hurt the other.
+        foreach (PlayerParams side in new[] { oneTime.GetComponent<PlayerParams>(), monster.GetComponent<PlayerParams>() })
+        {
+            side.maxHp = side.curHp = 100000;
+        }
+        Assert.True(Until(() =>
+        {
+            monster.transform.position = oneTime.transform.position + new Vector3(0.5f, 0f, 0f);
+            return monster.Enemy == oneTime.transform;
+        }, 10));
+        Play.Do("wait " + MainManager.instance.soulSummonTimeReceive);
+        Assert.False(oneTime.gameObject.activeSelf);
+        Assert.False(monster.Enemy == oneTime.transform);
+    }
+
+    [Fact]
     public void StageBossOnceThenNextStageOpensAndButtonRearms()
     {
         Play.Game();
@@ -267,6 +294,11 @@ public class FieldTests
         gold = CostManager.instance.goldcost;
         Play.Do("tap Hamjel(Clone)", "tap Hamjel(Clone)");
         Assert.Equal(gold + 1, CostManager.instance.goldcost);
+        // It stays where it appeared until it picks its first spot.
+        Transform pig = GameObject.Find("Hamjel(Clone)").transform;
+        Vector3 spot = pig.position;
+        Play.Do("wait 2");
+        Assert.Equal(spot, pig.position);
     }
 
     [Fact]

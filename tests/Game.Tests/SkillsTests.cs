@@ -69,10 +69,11 @@ public class SkillsTests
     [Fact]
     public void RerollRefusedWithoutDiamondsOrWhenAllLocked()
     {
-        Play.Game(Held((4, 3), (9, 2)).Append(("Dia", 10)).ToArray());
+        // All six slots are open, so locking every skill leaves nothing to reroll.
+        Play.Game(Held((4, 3), (9, 2), (0, 1), (1, 1), (2, 1), (3, 1)).Append(("Dia", 10)).ToArray());
         Reroll();
         Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
-        Assert.Equal(new[] { (4, "3"), (9, "2") }, Shown());
+        Assert.Equal(new[] { (4, "3"), (9, "2"), (0, "1"), (1, "1"), (2, "1"), (3, "1") }, Shown());
 
         CostManager.instance.diacost = 100;
         foreach (SkillData d in Items()) d.thisButton.onClick.Invoke();
@@ -147,6 +148,19 @@ public class SkillsTests
     }
 
     [Fact]
+    public void RandomHealHealsAUnitOnceASecond()
+    {
+        Play.Game(Held((8, 4)).Concat(new[] { ("Member1", 1), ("Member_Grade1", 1) }).ToArray());
+        Play.Do("wait 60");
+        PlayerParams unit = GameObject.FindWithTag("Unit").GetComponent<PlayerParams>();
+        unit.HPRe = 0;
+        unit.curHp = 1;
+        SummonManager.instance.curMp = 50;
+        Play.Do("tap SkillButton8", "wait 1");
+        Assert.Equal(1 + 2 * 8, unit.curHp);
+    }
+
+    [Fact]
     public void BubbleShotTakesTheSkillDamageAsItsAttack()
     {
         Play.Game(Held((1, 3)));
@@ -168,6 +182,16 @@ public class SkillsTests
         UnitFSM[] raised = GameObject.FindGameObjectsWithTag("Unit").Select(u => u.GetComponent<UnitFSM>()).Where(u => u.skillUnit).ToArray();
         Assert.Equal(10, raised.Length);
         Assert.All(raised, u => Assert.Equal(30, u.GetComponent<PlayerParams>().attackMin));
+    }
+
+    [Fact]
+    public void CooldownPassiveRerolledAwayGivesTheTimeBack()
+    {
+        Play.Game(Held((12, 2)).Append(("Dia", 100)).ToArray());
+        Assert.Equal(28, SkillCreate.instance.activeSkills[4].ActiveSkillCoolCountMax);
+        Reroll();
+        Assert.DoesNotContain(Items(), d => d.id == 12);
+        Assert.Equal(30, SkillCreate.instance.activeSkills[4].ActiveSkillCoolCountMax);
     }
 
     [Fact]

@@ -52,15 +52,18 @@ public class TownTests
         Assert.False(Shown("ExitScreen"));
         Assert.False(Shown("CloseButton"));
 
-        // The stage list and rebirth close the others on opening and have their own close.
+        // The stage list and rebirth close the others on opening, are closed by the next (the
+        // rebirth question too), and have their own close.
         Play.Do("tap OptionButton", "tap StageButton");
         Assert.False(Shown("OptionScreen"));
         Assert.True(Shown("StageScreen"));
         Play.Do("tap Cancel");
         Assert.False(Shown("StageScreen"));
-        Play.Do("call UIManager.RebirthScreenOpen", "tap RebirthButton", "tap Cancel 2");
-        Assert.False(Shown("rebirthREScreen"));
+        Play.Do("call UIManager.RebirthScreenOpen", "tap RebirthButton");
+        Assert.False(Shown("rebirthScreen"));
         Play.Do("tap Cancel");
+        Assert.False(Shown("rebirthREScreen"));
+        Play.Do("call UIManager.RebirthScreenOpen", "tap Cancel");
         Assert.False(Shown("rebirthScreen"));
 
         // The language list has its cancel button too, after the option screen's.
@@ -111,6 +114,10 @@ public class TownTests
         Assert.False(MainManager.instance.mainDataList[5].thisButton.interactable);
         MainManager.instance.mainDataList[5].thisButton.onClick.Invoke();
         Assert.Equal(TranslationManager.instance.textInfo[10], CostManager.instance.notEnoughText.text);
+        // The member slot row opens again once diamonds cover it.
+        CostManager.instance.AddToDia(10);
+        Play.Do("wait 0.1", "tap SummonSlotUpButton");
+        Assert.Equal("2", MainManager.instance.mainDataList[6].level.text);
 
         Play.Restart();
         Assert.Equal(("2", "100"), (MainManager.instance.mainDataList[1].level.text, MainManager.instance.mainDataList[1].necMpAmount.text));
@@ -132,6 +139,13 @@ public class TownTests
         Assert.Equal((2, 7, 2), (PlayerPrefs.GetInt("RebirthCount"), PlayerPrefs.GetInt("MemberslotCount"), PlayerPrefs.GetInt("MainLevel0")));
         Assert.Equal(("2", "2", "80"), (MainManager.instance.rebirthText.text, MainManager.instance.mainDataList[0].level.text, MainManager.instance.mainDataList[0].cost.text));
         Assert.Equal(0, CostManager.instance.goldcost);
+
+        // Without the gold for level 2 the row still starts again, at the new count's price and attack.
+        PlayerPrefs.SetInt("MainLevel0", 100);
+        Play.Restart();
+        Play.Do("tap MainLevelUpButton", "tap RebirthButton", "tap RebirthAgree");
+        MainData first = MainManager.instance.mainDataList[0];
+        Assert.Equal(("3", "1", "30", "90"), (MainManager.instance.rebirthText.text, first.level.text, first.cost.text, first.necAtt.text));
     }
 
     [Fact]

@@ -222,10 +222,15 @@ public class UnitsTests
         Play.Do("wait 0.1", "tap MixBoxButton", "tap ItemData(Clone) 1", "tap ItemData(Clone) 2", "tap ItemData(Clone) 3");
         Assert.Equal("Can not Mix without same unit, same grade.", Info());
         Assert.Equal("0", MixBox.instance.probabilitytext.text);
-        // A chance of 0 always fails, and a failed mix uses up the boxed units all the same.
+        // A mix refused for another kind uses up nothing and empties the box.
         Play.Do("tap MixUnits");
+        Assert.Equal(4, inv.curslotAmount);
+        Assert.All(MixBox.instance.slotsNum, n => Assert.Equal(999, n));
+
+        // A chance of 0 always fails, and a failed mix uses up the boxed units all the same.
+        Play.Do("tap ItemData(Clone) 1", "tap ItemData(Clone) 2", "tap MixUnits");
         Assert.Equal("Rating up failed.", CostManager.instance.aniText.text);
-        Assert.Equal(1, inv.curslotAmount);
+        Assert.Equal(2, inv.curslotAmount);
         Assert.Equal(3, BagUnit(3).ranGrade);
     }
 
@@ -257,6 +262,7 @@ public class UnitsTests
 
         Play.Do("wait 5");
         Assert.Equal(0, PlayerPrefs.GetInt("GambleSlot0"));
+        Assert.Equal(0, PlayerPrefs.GetInt("AllBuyItemsNum"));
         Assert.True(shop.Gambleslots[0].GetComponentInChildren<GambleData>().thisBuyButton.interactable);
         Assert.InRange(PlayerPrefs.GetInt("GambleCoolTime"), 598, 600);
 
@@ -267,6 +273,12 @@ public class UnitsTests
         Play.Do("wait 1", "tap gambleResetButton");
         Assert.Equal("Not enough diamonds.", CostManager.instance.notEnoughText.text);
         Assert.Equal(5, CostManager.instance.diacost);
+
+        // Buying the last slot brings a new offer for nothing.
+        CostManager.instance.AddToDia(60);
+        foreach (GameObject slot in shop.Gambleslots) Press(slot.GetComponentInChildren<GambleData>().thisBuyButton);
+        Assert.Equal(5, CostManager.instance.diacost);
+        Assert.All(shop.Gambleslots, slot => Assert.True(slot.GetComponentInChildren<GambleData>().thisBuyButton.interactable));
     }
 
     [Fact]

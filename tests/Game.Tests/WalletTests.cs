@@ -120,12 +120,7 @@ public class WalletTests
 
             // The event chest's gem panel plays its ad for 15 diamonds.
             Play.Do("call UIManager.StageScreenOpen", "tap StageRow(Clone)");
-            EventUnit chest = GameObject.Find("Chest").GetComponent<EventUnit>();
-            while (!UIManager.instance.EventChestScreen.activeSelf)
-            {
-                chest.ResetalreadyOpen();
-                chest.OpenUI();
-            }
+            OpenGemPanel();
             Play.Do("tap EventChestAD");
             Assert.Equal(15, CostManager.instance.diacost);
             Assert.False(UIManager.instance.EventChestScreen.activeSelf);
@@ -135,6 +130,13 @@ public class WalletTests
             Advertisement.testReady = false;
         }
         Assert.False(PlayerPrefs.HasKey("ADPass"));
+
+        // With the ad pass the panel pays at once, and closes as after an ad, so it pays once.
+        ADManager.instance.adPass = 1;
+        OpenGemPanel();
+        Play.Do("tap EventChestAD", "tap EventChestAD");
+        Assert.Equal(30, CostManager.instance.diacost);
+        Assert.False(UIManager.instance.EventChestScreen.activeSelf);
         Assert.Equal(RolledGrade(false) + 1, RolledGrade(true));
 
         // It counts down each second and then ends.
@@ -143,6 +145,17 @@ public class WalletTests
         CashShopManager.instance.summonBonusTime = 1;
         Play.Do("wait 1");
         Assert.Equal(0, CashShopManager.instance.summonBonusTime);
+    }
+
+    /// <summary>Taps the stage's chest until it opens the gem panel instead of the gold one.</summary>
+    static void OpenGemPanel()
+    {
+        EventUnit chest = GameObject.Find("Chest").GetComponent<EventUnit>();
+        while (!UIManager.instance.EventChestScreen.activeSelf)
+        {
+            chest.ResetalreadyOpen();
+            chest.OpenUI();
+        }
     }
 
     /// <summary>The grade a unit from the field rolls on entering the bag, on the same dice each time.</summary>
