@@ -140,7 +140,6 @@ public class GambleManager : MonoBehaviour
         if (allBuyItemsNum >= GambleSlotAmount)
         {
             ResetItem();
-            allBuyItemsNum = 0;
         }
 
         PlayerPrefs.SetInt("AllBuyItemsNum", allBuyItemsNum);

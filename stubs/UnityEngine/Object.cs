@@ -209,6 +209,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> routines = new Stack<IEnumerator>();
         internal MonoBehaviour owner;
         internal double wakeAt;
+        internal bool stopped;
     }
 
     public class MonoBehaviour : Behaviour
