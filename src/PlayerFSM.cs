@@ -250,11 +250,11 @@ public class PlayerFSM : MonoBehaviour
             obj.transform.position = new Vector3(Enemy.position.x, Enemy.position.y + 1.00f, Enemy.position.z);
 
             // effectListId must be a valid index into EffectList.instance.effectList.
-            GameObject obj2 = EffectList.instance.effectList[effectListId].GetPooledObject();
-            obj2.SetActive(true);
-            obj2.GetComponent<SpriteRenderer>().color = new Color32(0xff, 0xff, 0xff, 255);
-            obj2.transform.position = new Vector3(Enemy.position.x, Enemy.position.y + 0.5f, Enemy.position.z);
-            obj2.transform.localScale = Vector3.one;
+            GameObject hitEffect = EffectList.instance.effectList[effectListId].GetPooledObject();
+            hitEffect.SetActive(true);
+            hitEffect.GetComponent<SpriteRenderer>().color = new Color32(0xff, 0xff, 0xff, 255);
+            hitEffect.transform.position = new Vector3(Enemy.position.x, Enemy.position.y + 0.5f, Enemy.position.z);
+            hitEffect.transform.localScale = Vector3.one;
             SoundManager.instance.PlayerHit();
         }
     }
@@ -322,13 +322,13 @@ public class PlayerFSM : MonoBehaviour
             for (int i = 0; i < enemys.Length; i++)
             {
                 float distance = Vector3.Distance(this.transform.position, enemys[i].transform.position);
-                float dist1 = Mathf.Abs(curDistance);
-                float dist2 = Mathf.Abs(distance);
+                float absCurDistance = Mathf.Abs(curDistance);
+                float absDistance = Mathf.Abs(distance);
 
 
                 // This is true when distance <= curDistance, so of equally near enemies the last
                 // one in the array wins. Enemy may therefore change several times within one scan.
-                if (Mathf.Min(dist1, dist2) == dist2)
+                if (Mathf.Min(absCurDistance, absDistance) == absDistance)
                 {
 
                     curDistance = distance;
@@ -439,7 +439,7 @@ public class PlayerFSM : MonoBehaviour
         }
 
         // An enemy within attackDistance is attacked. Only one beyond both distances is let go.
-        if (GetDistanceFromPlayer() <= attackDistance)
+        if (GetDistanceFromEnemy() <= attackDistance)
         {
             curEnemy = Enemy;
             curEnemyParams = Enemy.gameObject.GetComponent<PlayerParams>();
@@ -448,7 +448,7 @@ public class PlayerFSM : MonoBehaviour
             ani.Play("PCAttAni" + UnitAniName);
             ChangeState(State.Attack);
         }
-        else if (GetDistanceFromPlayer() > chaseDistance)
+        else if (GetDistanceFromEnemy() > chaseDistance)
         {
             curEnemy = null;
             Enemy = null;
@@ -472,7 +472,7 @@ public class PlayerFSM : MonoBehaviour
                 effect.SetActive(true);
             }
 
-            if (GetDistanceFromPlayer() > attackDistance)
+            if (GetDistanceFromEnemy() > attackDistance)
             {
                 if (AttackEnd)
                 {
@@ -539,7 +539,7 @@ public class PlayerFSM : MonoBehaviour
     /// <summary>
     /// With no Enemy this returns 10, which lies past the default chase and attack distances.
     /// </summary>
-    float GetDistanceFromPlayer()
+    float GetDistanceFromEnemy()
     {
         float distance = 10.0f;
         if (Enemy != null)
@@ -567,7 +567,7 @@ public class PlayerFSM : MonoBehaviour
     {
         if (Enemy != null)
         {
-            if (GetDistanceFromPlayer() <= chaseDistance)
+            if (GetDistanceFromEnemy() <= chaseDistance)
             {
                 float diffX = Enemy.position.x - transform.position.x;
 

@@ -159,7 +159,7 @@ public class SkillCreate : MonoBehaviour
 
         for (int i = 0; i < Units.Length; i++)
         {
-            PlayerParams params3 = Units[i].GetComponent<PlayerParams>();
+            PlayerParams unitParams = Units[i].GetComponent<PlayerParams>();
             UnitFSM fsm = Units[i].GetComponent<UnitFSM>();
             GameObject buffEffect = BuffEffect.GetPooledObject();
             buffEffect.transform.SetParent(fsm.transform);
@@ -170,7 +170,7 @@ public class SkillCreate : MonoBehaviour
             if (id == 5)
             {
                 buffEffect.transform.localScale = Vector3.one;
-                params3.attackMinSkillPlusReceive = attPlus;
+                unitParams.attackMinSkillPlusReceive = attPlus;
             }
             if (id == 6)
             {
@@ -180,9 +180,9 @@ public class SkillCreate : MonoBehaviour
             if (id == 7)
             {
                 buffEffect.transform.localScale = Vector3.one * 1.5f;
-                params3.maxHpSkillPlusReceive = hpPlus;
+                unitParams.maxHpSkillPlusReceive = hpPlus;
             }
-            params3.InitParams();
+            unitParams.InitParams();
         }
 
         for (int i = 0; i < UpgradeManager.instance.UpgradeDatas.Count; i++)
@@ -202,12 +202,12 @@ public class SkillCreate : MonoBehaviour
 
         for (int i = 0; i < Units01.Length; i++)
         {
-            PlayerParams params3 = Units01[i].GetComponent<PlayerParams>();
+            PlayerParams unitParams = Units01[i].GetComponent<PlayerParams>();
             UnitFSM fsm = Units01[i].GetComponent<UnitFSM>();
             
             if (id == 5)
             {
-                params3.attackMinSkillPlusReceive = 0;
+                unitParams.attackMinSkillPlusReceive = 0;
             }
             if (id == 6)
             {
@@ -215,10 +215,10 @@ public class SkillCreate : MonoBehaviour
             }
             if (id == 7)
             {
-                params3.maxHpSkillPlusReceive = 0;
+                unitParams.maxHpSkillPlusReceive = 0;
             }
 
-            params3.InitParams();
+            unitParams.InitParams();
         }
 
         for (int i = 0; i < UpgradeManager.instance.UpgradeDatas.Count; i++)
@@ -248,11 +248,11 @@ public class SkillCreate : MonoBehaviour
         activeSkills[id].ActiveSkillButton.interactable = false;
         if (id == 10)
         {
-            StartCoroutine(PassiveSkillActive(id, 0, 0, 0, 0, (int)activeSkills[id].ActiveSkillDamage, true));
+            StartCoroutine(PassiveSkillActive(id, 0, 0, 0, 0, activeSkills[id].ActiveSkillDamage, true));
         }
         if (id == 11)
         {
-            StartCoroutine(PassiveSkillActive(id, 0, 0, (int)activeSkills[id].ActiveSkillDamage, 0, 0, true));
+            StartCoroutine(PassiveSkillActive(id, 0, 0, activeSkills[id].ActiveSkillDamage, 0, 0, true));
         }
         if (id == 12)
         {
@@ -260,18 +260,18 @@ public class SkillCreate : MonoBehaviour
             {
                 if (activeSkills[i].ActiveSkillCoolCountMax > 0)
                 {
-                    activeSkills[i].ActiveSkillCoolCountMax = activeSkills[i].ActiveSkillCoolCountMax - (int)activeSkills[id].ActiveSkillDamage;
-                    activeSkills[i].ActiveSkillCoolCount = activeSkills[i].ActiveSkillCoolCount - (int)activeSkills[id].ActiveSkillDamage;
+                    activeSkills[i].ActiveSkillCoolCountMax = activeSkills[i].ActiveSkillCoolCountMax - activeSkills[id].ActiveSkillDamage;
+                    activeSkills[i].ActiveSkillCoolCount = activeSkills[i].ActiveSkillCoolCount - activeSkills[id].ActiveSkillDamage;
                 }
             }
         }
         if (id == 13)
         {
-            StartCoroutine(PassiveSkillActive(id, (int)activeSkills[id].ActiveSkillDamage, 0, 0, 0, 0, true));
+            StartCoroutine(PassiveSkillActive(id, activeSkills[id].ActiveSkillDamage, 0, 0, 0, 0, true));
         }
         if (id == 14)
         {
-            StartCoroutine(PassiveSkillActive(id, 0, (int)activeSkills[id].ActiveSkillDamage, 0, 0, 0, true));
+            StartCoroutine(PassiveSkillActive(id, 0, activeSkills[id].ActiveSkillDamage, 0, 0, 0, true));
         }
     }
 
@@ -289,7 +289,7 @@ public class SkillCreate : MonoBehaviour
         {
             for (int i = 0; i < activeSkills.Count; i++)
             {
-                activeSkills[i].ActiveSkillCoolCountMax = activeSkills[i].ActiveSkillCoolCountMax + (int)activeSkills[id].ActiveSkillDamage;
+                activeSkills[i].ActiveSkillCoolCountMax = activeSkills[i].ActiveSkillCoolCountMax + activeSkills[id].ActiveSkillDamage;
                 if (activeSkills[i].ActiveSkillCoolCountMax < 0)
                 {
                     activeSkills[i].ActiveSkillCoolCountMax = 0;
@@ -317,7 +317,7 @@ public class SkillCreate : MonoBehaviour
         GameObject[] Units = GameObject.FindGameObjectsWithTag("Unit");
         for (int i = 0; i < Units.Length; i++)
         {
-            PlayerParams params3 = Units[i].GetComponent<PlayerParams>();
+            PlayerParams unitParams = Units[i].GetComponent<PlayerParams>();
             UnitFSM fsm = Units[i].GetComponent<UnitFSM>();
             if (id == 10)
             {
@@ -326,17 +326,17 @@ public class SkillCreate : MonoBehaviour
             }
             if (id == 11) 
             {
-                params3.passiveHPReSkillReceive = (int)hpRe;
+                unitParams.passiveHPReSkillReceive = hpRe;
             }
             if (id == 13)
             {
-                params3.passiveattackMinSkillPlusReceive = (int)attPlus;
+                unitParams.passiveattackMinSkillPlusReceive = attPlus;
             }
             if (id == 14)
             {
-                params3.passivemaxHpSkillPlusReceive = (int)hpPlus;
+                unitParams.passivemaxHpSkillPlusReceive = hpPlus;
             }
-            params3.InitParams();
+            unitParams.InitParams();
         }
         if (id == 13 || id == 14)
         {
@@ -352,19 +352,19 @@ public class SkillCreate : MonoBehaviour
         GameObject[] Units = GameObject.FindGameObjectsWithTag("Unit");
         for (int i = 0; i < Units.Length; i++)
         {
-            PlayerParams params3 = Units[i].GetComponent<PlayerParams>();
+            PlayerParams unitParams = Units[i].GetComponent<PlayerParams>();
             UnitFSM fsm = Units[i].GetComponent<UnitFSM>();
 
             fsm.moveSkillAniSpeed = curmoveSpeed;
             fsm.moveSkillPlusSpeed = curmoveSpeed;
 
-            params3.passiveHPReSkillReceive = (int)curhpRe;
+            unitParams.passiveHPReSkillReceive = curhpRe;
 
-            params3.passiveattackMinSkillPlusReceive = (int)curattPlus;
-            params3.passivemaxHpSkillPlusReceive = (int)curhpPlus;
+            unitParams.passiveattackMinSkillPlusReceive = curattPlus;
+            unitParams.passivemaxHpSkillPlusReceive = curhpPlus;
             Debug.Log(curattPlus);
 
-            params3.InitParams();
+            unitParams.InitParams();
         }
 
         for (int i = 0; i < SkillManager.instance.SkillSlotAmount; i++)
@@ -393,7 +393,7 @@ public class SkillCreate : MonoBehaviour
             activeSkills[id].ActiveSkillButton.interactable = false;
             if (id == 0)
             {
-                SummonManager.instance.SummmonSkill(activeSkills[id].ActiveSkillLevel, (int)activeSkills[id].ActiveSkillDamage);
+                SummonManager.instance.SummmonSkill(activeSkills[id].ActiveSkillLevel, activeSkills[id].ActiveSkillDamage);
             }
             if (id == 1)
             {

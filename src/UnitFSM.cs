@@ -218,11 +218,11 @@ public class UnitFSM : MonoBehaviour
             if (!skillUnit)
                 inv.AddItem(playerParams.unitNum, true, false, 0, 0);
             skillUnit = false;
-            GameObject a = EffectList.instance.summonEffect.GetPooledObject();
-            a.SetActive(true);
-            a.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 200);
-            a.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 0.5f, this.transform.position.z);
-            a.transform.localScale = new Vector3(1, 1, 1);
+            GameObject summon = EffectList.instance.summonEffect.GetPooledObject();
+            summon.SetActive(true);
+            summon.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 200);
+            summon.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 0.5f, this.transform.position.z);
+            summon.transform.localScale = new Vector3(1, 1, 1);
             playerParams.isDead = true;
             curEnemyParams = null;
             // dead tells whoever attacks it to stop; Reseting clears it when the pooled object is
@@ -264,7 +264,7 @@ public class UnitFSM : MonoBehaviour
     public void AttStart()
     {
 
-        AttackEnd = false; ;
+        AttackEnd = false;
     }
 
     public void AttEnd()
@@ -401,11 +401,11 @@ public class UnitFSM : MonoBehaviour
                 if (!skillUnit)
                     inv.AddItem(playerParams.unitNum, true, false, 0, 0);
                 skillUnit = false;
-                GameObject a = EffectList.instance.summonEffect.GetPooledObject();
-                a.SetActive(true);
-                a.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 200);
-                a.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 0.5f, this.transform.position.z);
-                a.transform.localScale = new Vector3(1, 1, 1);
+                GameObject summon = EffectList.instance.summonEffect.GetPooledObject();
+                summon.SetActive(true);
+                summon.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 200);
+                summon.transform.position = new Vector3(this.transform.position.x, this.transform.position.y + 0.5f, this.transform.position.z);
+                summon.transform.localScale = new Vector3(1, 1, 1);
                 this.gameObject.SetActive(false);
             }
             else
@@ -453,12 +453,12 @@ public class UnitFSM : MonoBehaviour
 
                     // UnitAniName must be a numeric string. Convert.ToInt32 throws on anything
                     // else. Mission and monster ids treat it as a number starting at 1.
-                    int a = System.Convert.ToInt32(UnitAniName);
-                    TutorialManager.instance.MissonCheck(a - 1, StageManager.instance.curstageGrade - 1);
+                    int unitId = System.Convert.ToInt32(UnitAniName);
+                    TutorialManager.instance.MissonCheck(unitId - 1, StageManager.instance.curstageGrade - 1);
 
                     if (this.GetComponent<PlayerParams>().M_Boss)
                     {
-                        MonsterManager.instance.BossSpon(a);
+                        MonsterManager.instance.BossSpon(unitId);
                     }
                     else
                     if (this.GetComponent<PlayerParams>().Stage_Boss)
@@ -499,7 +499,7 @@ public class UnitFSM : MonoBehaviour
                     {
                         // A regular enemy has one more of its own kind spawned in its place, which
                         // keeps the field stocked.
-                        MonsterManager.instance.MonsterSpon(a, 1);
+                        MonsterManager.instance.MonsterSpon(unitId, 1);
                     }
 
                     GameObject summon = EffectList.instance.summonEffect.GetPooledObject();
@@ -740,13 +740,13 @@ public class UnitFSM : MonoBehaviour
         if (currentState == State.Move)
         {
             attacking = false;
-            ani.speed = 1f + ((float)moveAniSpeed / 100f) + ((float)moveSkillAniSpeed / 100f);
+            ani.speed = 1f + (moveAniSpeed / 100f) + (moveSkillAniSpeed / 100f);
         }
         else
         if (currentState == State.Attack)
         {
             attacking = true;
-            ani.speed = 1f + ((float)attackAniSpeed / 100f) + ((float)attackSkillAniSpeed / 100f);
+            ani.speed = 1f + (attackAniSpeed / 100f) + (attackSkillAniSpeed / 100f);
         }
         else
         {

@@ -128,18 +128,18 @@ public class UpgradeData : MonoBehaviour
         GameObject unit = FindUnit();
         if (unit != null)
         {
-            PlayerParams params3 = unit.GetComponent<PlayerParams>();
+            PlayerParams unitParams = unit.GetComponent<PlayerParams>();
             UnitFSM fsm = unit.GetComponent<UnitFSM>();
-            params3.grade = ranGrade;
-            params3.attackMinReceive = Inventory.instance.CalculateAB(item.Att, 1, ranGrade);
-            params3.maxHpReceive = Inventory.instance.CalculateAB(item.Hp, 1, ranGrade);
-            params3.attackMinPlusReceive = attPlus;
-            params3.maxHpPlusReceive = hpPlus;
-            params3.HPReReceive = hpRe;
-            params3.InitParams();
-            if (params3.godTier != null)
+            unitParams.grade = ranGrade;
+            unitParams.attackMinReceive = Inventory.instance.CalculateAB(item.Att, 1, ranGrade);
+            unitParams.maxHpReceive = Inventory.instance.CalculateAB(item.Hp, 1, ranGrade);
+            unitParams.attackMinPlusReceive = attPlus;
+            unitParams.maxHpPlusReceive = hpPlus;
+            unitParams.HPReReceive = hpRe;
+            unitParams.InitParams();
+            if (unitParams.godTier != null)
             {
-                params3.godTier.SetActive(ranGrade == 7);
+                unitParams.godTier.SetActive(ranGrade == 7);
             }
             fsm.attackAniSpeed = attSpeed;
             fsm.moveAniSpeed = moveSpeed;
