@@ -74,7 +74,7 @@ public class LevelManager : MonoBehaviour
             buttonITems[counter] = InsertButton;
 
             int unitNum = UnitManager.instance.SaveUnits[i].GetComponent<PlayerParams>().unitNum;
-            LevelUp SetText = InsertButton.GetComponent<LevelUp>();
+            LevelUp row = InsertButton.GetComponent<LevelUp>();
 
             // Base stats grow with unitNum squared: HP 20n², attack 4n².
             int maxHp = 20 * unitNum * unitNum;
@@ -86,41 +86,41 @@ public class LevelManager : MonoBehaviour
                 List[unitNum].count = 1;
             List[unitNum].buttoncount = List[unitNum].count;
 
-            SetText.icon.sprite = List[unitNum].image; 
+            row.icon.sprite = List[unitNum].image; 
 
             // Displayed cost is count² · n · 30, e.g. level 2, unit 3: 4 · 3 · 30 = 360. The
             // stored pluscost uses count · n · 2 = 12 instead.
             int pluscost = List[unitNum].count * List[unitNum].count * unitNum * 30;
             List[unitNum].pluscost = List[unitNum].count * unitNum * 2;
 
-            int Count___ = List[unitNum].count + 1;
+            int nextCount = List[unitNum].count + 1;
             // HP at level c is 20n² + n·c + 2c². For n = 3, c = 2 that is 194; at c = 3 it is 207,
             // so the shown gain is 13.
-            int next_Hp = maxHp + unitNum * Count___ + Count___ * Count___ + Count___ * Count___;
+            int next_Hp = maxHp + unitNum * nextCount + nextCount * nextCount + nextCount * nextCount;
             maxHp = maxHp + unitNum * List[unitNum].count + List[unitNum].count * List[unitNum].count + List[unitNum].count * List[unitNum].count;
-            SetText.maxHp.text = maxHp.ToString("F0");
+            row.maxHp.text = maxHp.ToString("F0");
             int plushp = next_Hp - maxHp;
-            SetText.plushp.text = plushp.ToString("F0");
+            row.plushp.text = plushp.ToString("F0");
 
 
             // Attack gains the same per-level amount on a 4n² base: 50 at c = 2, 63 at c = 3.
-            int next_attack = attack + unitNum * Count___ + Count___ * Count___ + Count___ * Count___;
+            int next_attack = attack + unitNum * nextCount + nextCount * nextCount + nextCount * nextCount;
             attack = attack + unitNum * List[unitNum].count + List[unitNum].count * List[unitNum].count + List[unitNum].count * List[unitNum].count;
-            SetText.attack.text = attack.ToString("F0");
+            row.attack.text = attack.ToString("F0");
             int plusatt = next_attack - attack;
-            SetText.plusatt.text = plusatt.ToString("F0");
+            row.plusatt.text = plusatt.ToString("F0");
 
-            SetText.cost.text = pluscost.ToString("F0");
+            row.cost.text = pluscost.ToString("F0");
 
-            SetText.levelCount.text = List[unitNum].count.ToString("F0");
+            row.levelCount.text = List[unitNum].count.ToString("F0");
 
-            SetText.UnitName.text = List[unitNum].unitnameScript;
+            row.UnitName.text = List[unitNum].unitnameScript;
 
             // thisItem and unitNum are declared inside the loop, so each listener captures its own
             // row's values.
             LevelUpList thisItem = List[unitNum];
-            SetText.thisButton.onClick.AddListener(() => Purchase(thisItem));
-            SetText.sellButton.onClick.AddListener(() => sellPurchase(unitNum));
+            row.thisButton.onClick.AddListener(() => Purchase(thisItem));
+            row.sellButton.onClick.AddListener(() => sellPurchase(unitNum));
 
             // SetParent keeps world scale, so local scale is reset to 1 afterwards.
             InsertButton.transform.SetParent(scroll.transform);
@@ -135,8 +135,8 @@ public class LevelManager : MonoBehaviour
         Units = GameObject.FindGameObjectsWithTag("Unit");
         for (int i = 0; i < Units.Length; i++)
         {
-            PlayerParams UnitClass = Units[i].GetComponent<PlayerParams>();
-            UnitClass.InitParams();
+            PlayerParams unitParams = Units[i].GetComponent<PlayerParams>();
+            unitParams.InitParams();
         }
     }
 
@@ -164,36 +164,36 @@ public class LevelManager : MonoBehaviour
         for (int i = 0; i < UnitManager.instance.SaveUnits.Length; i++)
         {
             int unitNum = UnitManager.instance.SaveUnits[i].GetComponent<PlayerParams>().unitNum;
-            LevelUp SetText = buttonITems[counter].GetComponent<LevelUp>();
+            LevelUp row = buttonITems[counter].GetComponent<LevelUp>();
 
             int maxHp = 20 * unitNum * unitNum;
             int attack = 4 * unitNum * unitNum;
 
             List[unitNum].buttoncount = List[unitNum].count;
 
-            SetText.icon.sprite = List[unitNum].image;
+            row.icon.sprite = List[unitNum].image;
 
             int pluscost = List[unitNum].count * List[unitNum].count * unitNum * 30;
             List[unitNum].pluscost = List[unitNum].count * unitNum * 2;
 
-            int count___ = List[unitNum].count + 1;
-            int next_Hp = maxHp + unitNum * count___ + count___ * count___ + count___ * count___;
+            int nextCount = List[unitNum].count + 1;
+            int next_Hp = maxHp + unitNum * nextCount + nextCount * nextCount + nextCount * nextCount;
             maxHp = maxHp + unitNum * List[unitNum].count + List[unitNum].count * List[unitNum].count + List[unitNum].count * List[unitNum].count;
-            SetText.maxHp.text = maxHp.ToString("F0");
+            row.maxHp.text = maxHp.ToString("F0");
             int plushp = next_Hp - maxHp;
-            SetText.plushp.text = plushp.ToString("F0");
+            row.plushp.text = plushp.ToString("F0");
 
-            int next_attack = attack + unitNum * count___ + count___ * count___ + count___ * count___ ;
+            int next_attack = attack + unitNum * nextCount + nextCount * nextCount + nextCount * nextCount ;
             attack = attack + unitNum * List[unitNum].count + List[unitNum].count * List[unitNum].count + List[unitNum].count * List[unitNum].count;
-            SetText.attack.text = attack.ToString("F0");
+            row.attack.text = attack.ToString("F0");
             int plusatt = next_attack - attack;
-            SetText.plusatt.text = plusatt.ToString("F0");
+            row.plusatt.text = plusatt.ToString("F0");
 
-            SetText.cost.text = pluscost.ToString("F0");
+            row.cost.text = pluscost.ToString("F0");
 
-            SetText.levelCount.text = List[unitNum].count.ToString("F0");
+            row.levelCount.text = List[unitNum].count.ToString("F0");
 
-            SetText.UnitName.text = List[unitNum].unitnameScript;
+            row.UnitName.text = List[unitNum].unitnameScript;
 
             PlayerPrefs.SetInt( "CollCount" + List[unitNum].unitname, List[unitNum].count);
 

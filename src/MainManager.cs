@@ -269,8 +269,8 @@ public class MainManager : MonoBehaviour
             {
                 // Summon time is 20 seconds plus level * soulSummonTime. Example: level 1 and 5
                 // gives 25sec.
-                mainDataList[7].soulSummonTime.text = (20 + (maintoadd.Level * soulSummonTime)).ToString() + "sec".ToString();
-                mainDataList[7].soulNextSummonTime.text = (20 + ((maintoadd.Level+1) * soulSummonTime)).ToString() + "sec".ToString();
+                mainDataList[7].soulSummonTime.text = (20 + (maintoadd.Level * soulSummonTime)).ToString() + "sec";
+                mainDataList[7].soulNextSummonTime.text = (20 + ((maintoadd.Level+1) * soulSummonTime)).ToString() + "sec";
 
                 soulSummonTimeReceive = 20 + (maintoadd.Level * soulSummonTime);
 
@@ -291,14 +291,14 @@ public class MainManager : MonoBehaviour
             }
             // Price grows with the square of the level. Example: level 3 and Cost 20 gives 3 * 20
             // * 3 = 180.
-            int i_value = maintoadd.Level * maintoadd.Cost * maintoadd.Level;
-            mainDataList[i].cost.text = i_value.ToString();
+            int price = maintoadd.Level * maintoadd.Cost * maintoadd.Level;
+            mainDataList[i].cost.text = price.ToString();
 
             if (maintoadd.ID == 0)
             {
                 // ID 0 also multiplies by rebirth. Example: level 3, Cost 10, rebirth 2 gives 180.
-                int j_value = maintoadd.Level * maintoadd.Cost * maintoadd.Level * rebirth;
-                mainDataList[0].cost.text = j_value.ToString();
+                int rebirthPrice = maintoadd.Level * maintoadd.Cost * maintoadd.Level * rebirth;
+                mainDataList[0].cost.text = rebirthPrice.ToString();
             }
 
             // Runs after the price is written, so "MAX" (or "REBIRTH" for ID 0) replaces it.
@@ -518,8 +518,8 @@ public class MainManager : MonoBehaviour
             }
             if (maintoadd.ID == 7)
             {
-                mainDataList[7].soulSummonTime.text = (20 + (maintoadd.Level * soulSummonTime)).ToString() + "sec".ToString();
-                mainDataList[7].soulNextSummonTime.text = (20 + ((maintoadd.Level + 1) * soulSummonTime)).ToString() + "sec".ToString();
+                mainDataList[7].soulSummonTime.text = (20 + (maintoadd.Level * soulSummonTime)).ToString() + "sec";
+                mainDataList[7].soulNextSummonTime.text = (20 + ((maintoadd.Level + 1) * soulSummonTime)).ToString() + "sec";
 
                 soulSummonTimeReceive = 20 + (maintoadd.Level * soulSummonTime);
 
@@ -537,13 +537,13 @@ public class MainManager : MonoBehaviour
             {
                 mainDataList[i].costIcon.sprite = diaIcon;
             }
-            int i_value = maintoadd.Level * maintoadd.Cost * maintoadd.Level;
-            mainDataList[i].cost.text = i_value.ToString();
+            int price = maintoadd.Level * maintoadd.Cost * maintoadd.Level;
+            mainDataList[i].cost.text = price.ToString();
 
             if (maintoadd.ID == 0)
             {
-                int j_value = maintoadd.Level * maintoadd.Cost * maintoadd.Level * rebirth;
-                mainDataList[0].cost.text = j_value.ToString();
+                int rebirthPrice = maintoadd.Level * maintoadd.Cost * maintoadd.Level * rebirth;
+                mainDataList[0].cost.text = rebirthPrice.ToString();
             }
 
             if (maintoadd.Level == maintoadd.MaxLevel)

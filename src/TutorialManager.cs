@@ -532,66 +532,66 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     public int UnitStage()
     {
-        int a = 0;
+        int stageIndex = 0;
 
         if (missionId + 1 == 1 || missionId + 1 == 2)
         {
-            a = 1;
+            stageIndex = 1;
         }
 
         if (missionId + 1 == 3 || missionId + 1 == 18)
         {
-            a = 2;
+            stageIndex = 2;
         }
 
         if (missionId + 1 == 4 || missionId + 1 == 19)
         {
-            a = 3;
+            stageIndex = 3;
         }
 
         if (missionId + 1 == 5 || missionId + 1 == 20)
         {
-            a = 4;
+            stageIndex = 4;
         }
 
         if (missionId + 1 == 6 || missionId + 1 == 7 || missionId + 1 == 21)
         {
-            a = 5;
+            stageIndex = 5;
         }
 
         if (missionId + 1 == 8 || missionId + 1 == 9 || missionId + 1 == 22)
         {
-            a = 6;
+            stageIndex = 6;
         }
 
         if (missionId + 1 == 10 || missionId + 1 == 11 || missionId + 1 == 23)
         {
-            a = 7;
+            stageIndex = 7;
         }
 
         if (missionId + 1 == 12 || missionId + 1 == 13 || missionId + 1 == 24)
         {
-            a = 8;
+            stageIndex = 8;
         }
 
         if (missionId + 1 == 14 || missionId + 1 == 15 || missionId + 1 == 25)
         {
-            a = 9;
+            stageIndex = 9;
         }
 
-        // Only this last check has an else branch. Both branches return a, so earlier matches are
-        // kept.
+        // Only this last check has an else branch. Both branches return stageIndex, so earlier
+        // matches are kept.
         if (missionId + 1 == 16 || missionId + 1 == 17 || missionId + 1 == 26)
         {
-            a = 10;
+            stageIndex = 10;
         }
 
         else
         {
-            return a;
+            return stageIndex;
         }
 
-        return a;
+        return stageIndex;
     }
 
     public void MissionClearOpen()

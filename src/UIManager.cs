@@ -407,19 +407,19 @@ public class UIManager : MonoBehaviour
             StageScreen.SetActive(true);
             // A saved value of 0 means no stage data yet, so it falls back to grade 1 with limit
             // 2. The grade passed on below comes from StageManager, not from the value read here.
-            int num = PlayerPrefs.GetInt("StageGrade");
-            int num2 = PlayerPrefs.GetInt("StageLimit" + num);
+            int savedStageGrade = PlayerPrefs.GetInt("StageGrade");
+            int stageLimit = PlayerPrefs.GetInt("StageLimit" + savedStageGrade);
 
-            if(num == 0)
+            if(savedStageGrade == 0)
             {
-                num = 1;
+                savedStageGrade = 1;
             }
-            if(num2 == 0)
+            if(stageLimit == 0)
             {
-                num2 = 2;
+                stageLimit = 2;
             }
 
-            StageManager.instance.UpdateStage(StageManager.instance.curstageGrade, num2);
+            StageManager.instance.UpdateStage(StageManager.instance.curstageGrade, stageLimit);
 
             SoundManager.instance.UISound();
         }
