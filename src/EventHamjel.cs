@@ -127,8 +127,8 @@ public class EventHamjel : MonoBehaviour
     void TurnToDestination()
     {
         // flipX is true only when the target lies to the right.
-        float UnitDirect = PlayerRandomPos.x - this.transform.position.x;
-        if (UnitDirect < 0.0f)
+        float diffX = PlayerRandomPos.x - this.transform.position.x;
+        if (diffX < 0.0f)
             spriteRenderer.flipX = false;
         else
             spriteRenderer.flipX = true;

@@ -153,8 +153,7 @@ public class GambleManager : MonoBehaviour
     {
         allBuyItemsNum = 0;
         SoundManager.instance.UIButtonSound();
-        int h = CostManager.instance.diacost;
-        if (h < 10)
+        if (CostManager.instance.diacost < 10)
         {
             CostManager.instance.NotEnoughCost(TranslationManager.instance.textInfo[10]);
 

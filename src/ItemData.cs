@@ -101,16 +101,16 @@ public class ItemData : MonoBehaviour
                                     check.SetActive(true);
                                     checkOn = true;
                                     itemObj.transform.SetParent(MixBox.instance.slots[i].transform);
-                                    ItemData itemTemp = itemObj.GetComponent<ItemData>();
-                                    itemTemp.iconImage.sprite = icon;
-                                    itemTemp.icon = icon;
-                                    itemTemp.id = id;
-                                    itemTemp.nameText.text = nameString;
-                                    itemTemp.ranGrade = ranGrade;
-                                    itemTemp.tier.text = GradeText(ranGrade);
-                                    itemTemp.nameText.color = RarityColor(ranGrade);
-                                    itemTemp.tier.color = RarityColor(ranGrade);
-                                    itemTemp.buttonChange = true;
+                                    ItemData mixBoxCopy = itemObj.GetComponent<ItemData>();
+                                    mixBoxCopy.iconImage.sprite = icon;
+                                    mixBoxCopy.icon = icon;
+                                    mixBoxCopy.id = id;
+                                    mixBoxCopy.nameText.text = nameString;
+                                    mixBoxCopy.ranGrade = ranGrade;
+                                    mixBoxCopy.tier.text = GradeText(ranGrade);
+                                    mixBoxCopy.nameText.color = RarityColor(ranGrade);
+                                    mixBoxCopy.tier.color = RarityColor(ranGrade);
+                                    mixBoxCopy.buttonChange = true;
                                     
                                     itemObj.transform.localPosition = Vector3.zero;
                                     itemObj.transform.localScale = Vector3.one;
@@ -121,9 +121,9 @@ public class ItemData : MonoBehaviour
                                     // Storing the inventory slot both in the merge box and on the
                                     // copy lets either side find the other later.
                                     MixBox.instance.slotsNum[i] = slot;
-                                    itemTemp.slot = slot;
+                                    mixBoxCopy.slot = slot;
                                     MixBox.instance.ProbabilityAdd();
-                                    itemTemp.curMixBoxSlot = i;
+                                    mixBoxCopy.curMixBoxSlot = i;
                                     curMixBoxSlot = i;
                                     break;
                                 }
@@ -175,35 +175,35 @@ public class ItemData : MonoBehaviour
                 abilityOject.nameText.color = RarityColor(ranGrade);
                 #region AbilityInformationUpdate
                 // Labels come from unitAB[1..5]; unitAB[0] is the coloured header.
-                string percentage = "\n" + TranslationManager.instance.unitAB[1] + attPlus.ToString();
-                string percentage2 = "\n" + TranslationManager.instance.unitAB[2] + hpPlus.ToString();
-                string hp = "\n" + TranslationManager.instance.unitAB[3] + hpRe.ToString();
-                string attspeed = "\n" + TranslationManager.instance.unitAB[4] + attSpeed.ToString();
-                string speedmove = "\n" + TranslationManager.instance.unitAB[5] + moveSpeed.ToString();
+                string attPlusText = "\n" + TranslationManager.instance.unitAB[1] + attPlus.ToString();
+                string hpPlusText = "\n" + TranslationManager.instance.unitAB[2] + hpPlus.ToString();
+                string hpReText = "\n" + TranslationManager.instance.unitAB[3] + hpRe.ToString();
+                string attSpeedText = "\n" + TranslationManager.instance.unitAB[4] + attSpeed.ToString();
+                string moveSpeedText = "\n" + TranslationManager.instance.unitAB[5] + moveSpeed.ToString();
 
 
                 // Stats that are zero are left out of the ability text entirely.
                 if (attPlus == 0)
                 {
-                    percentage = string.Empty;
+                    attPlusText = string.Empty;
                 }
                 if (hpPlus == 0)
                 {
-                    percentage2 = string.Empty;
+                    hpPlusText = string.Empty;
                 }
                 if (hpRe == 0)
                 {
-                    hp = string.Empty;
+                    hpReText = string.Empty;
                 }
                 if (attSpeed == 0)
                 {
-                    attspeed = string.Empty;
+                    attSpeedText = string.Empty;
                 }
                 if (moveSpeed == 0)
                 {
-                    speedmove = string.Empty;
+                    moveSpeedText = string.Empty;
                 }
-                string abilityInformation = "<color=#FFFB69FF>" + TranslationManager.instance.unitAB[0] + "</color>" + percentage + percentage2 + hp + attspeed + speedmove;
+                string abilityInformation = "<color=#FFFB69FF>" + TranslationManager.instance.unitAB[0] + "</color>" + attPlusText + hpPlusText + hpReText + attSpeedText + moveSpeedText;
                 abilityOject.AbilityText.text = abilityInformation;
                 #endregion
                 abilityOject.itemData = this;
@@ -279,24 +279,24 @@ public class ItemData : MonoBehaviour
     /// </summary>
     public static string GradeText(int ranGrade)
     {
-        string GradeText = "E";
+        string grade = "E";
         if (ranGrade == 1)
-            GradeText = "E";
+            grade = "E";
         if (ranGrade == 2)
-            GradeText = "D";
+            grade = "D";
         if (ranGrade == 3)
-            GradeText = "C";
+            grade = "C";
         if (ranGrade == 4)
-            GradeText = "B";
+            grade = "B";
         if (ranGrade == 5)
-            GradeText = "A";
+            grade = "A";
         if (ranGrade == 6)
-            GradeText = "S";
+            grade = "S";
         if (ranGrade == 7)
-            GradeText = "G";
+            grade = "G";
         else
-            return GradeText;
-        return GradeText;
+            return grade;
+        return grade;
 
     }
     /// <summary>
@@ -304,21 +304,21 @@ public class ItemData : MonoBehaviour
     /// </summary>
     public static Color RarityColor(int Rarity)
     {
-        Color Temp = new Color32(0, 0, 0, 0);
+        Color color = new Color32(0, 0, 0, 0);
         if (Rarity == 1)
-            Temp = new Color32(255, 255, 255, 255);//흰색
+            color = new Color32(255, 255, 255, 255);//흰색
         else if (Rarity == 2)
-            Temp = new Color32(142, 203, 46, 255);//초록색
+            color = new Color32(142, 203, 46, 255);//초록색
         else if (Rarity == 3)
-            Temp = new Color32(248, 214, 92, 255);//황금색
+            color = new Color32(248, 214, 92, 255);//황금색
         else if (Rarity == 4)
-            Temp = new Color32(61, 120, 230, 255);//파란색
+            color = new Color32(61, 120, 230, 255);//파란색
         else if (Rarity == 5)
-            Temp = new Color32(110, 97, 229, 255);//보라색
+            color = new Color32(110, 97, 229, 255);//보라색
         else if (Rarity == 6)
-            Temp = new Color32(255, 119, 66, 255);//주황색 색
+            color = new Color32(255, 119, 66, 255);//주황색 색
         else if (Rarity == 7)
-            Temp = new Color32(200, 31, 61, 255);//붉은색
-        return Temp;
+            color = new Color32(200, 31, 61, 255);//붉은색
+        return color;
     }
 }

@@ -221,8 +221,8 @@ public class MixBox : MonoBehaviour
         }
         // The integer Range excludes its upper bound, so the roll is 1 to 100. With probability
         // 30, rolls 1 to 30 succeed (30%). A probability of 0 never succeeds and 100 always does.
-        int Random = UnityEngine.Random.Range(1, 101);
-        if(probability >= Random)
+        int roll = UnityEngine.Random.Range(1, 101);
+        if(probability >= roll)
         {
             
                 if (UnableMix == false)

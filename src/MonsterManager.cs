@@ -159,8 +159,8 @@ public class MonsterManager : MonoBehaviour
 
     public void NextStageBossSpon()
     {       
-        // stageBossSummoning is only ever set to true here, so after the first stage boss every
-        // later call shows the notice text instead.
+        // stageBossSummoning stays true until the stage boss dies or the field is cleared;
+        // meanwhile every call shows the notice text instead.
         if (!stageBossSummoning)
         {
             // Stage 999 gets no stage boss and no notice.
@@ -198,12 +198,12 @@ public class MonsterManager : MonoBehaviour
                 // Stage bosses are drawn 1.5 times the normal size.
                 newObj.gameObject.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
 
-                Transform target2 = newObj.GetComponent<PlayerParams>().HpTurnoff.transform;
+                Transform hpTurnoff = newObj.GetComponent<PlayerParams>().HpTurnoff.transform;
                 newbossLogo.SetActive(true);
                 // Parenting the logo to the boss makes it follow the boss; the position is set
                 // after parenting, half a unit below the HpTurnoff object in world space.
                 newbossLogo.transform.SetParent(newObj.transform);
-                newbossLogo.transform.position = new Vector3(target2.position.x, target2.position.y - 0.5f, target2.position.z);
+                newbossLogo.transform.position = new Vector3(hpTurnoff.position.x, hpTurnoff.position.y - 0.5f, hpTurnoff.position.z);
                 newbossLogo.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
             }
         }

@@ -177,8 +177,6 @@ public class PlayerParams : MonoBehaviour
 
             }
 
-            // If both player and disposable are unset, the unit branch above runs first and this
-            // block then overwrites it.
             if (player)
             {
                 HPRe = HPReReceive;
@@ -309,7 +307,7 @@ public class PlayerParams : MonoBehaviour
     public void PlusLevelUpdate()
     {
 
-        // unitNum is 1-based, which matches the numbered list below. InitParams calls this once
+        // unitNum is 1-based, which matches the numbered list above. InitParams calls this once
         // at the end of a member's stats, because it adds onto the current values.
         plusLevel = CollectionManager.instance.List[unitNum - 1].plusLevel;
         maxHp = maxHp + ( (plusLevel-1) * 1000);
@@ -380,8 +378,7 @@ public class PlayerParams : MonoBehaviour
         mpBar.rectTransform.localScale = new Vector3(curMp / maxMp, 1, 1);
     }
     /// <summary>
-    /// The death check comes first so curHp is held at 0 before the bar is scaled. A maxHp of 0
-    /// here would make the bar scale NaN.
+    /// The death check comes first so curHp is held at 0 before the bar is scaled.
     /// </summary>
     protected void UpdateAfterReceiveAttack()
     {

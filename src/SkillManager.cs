@@ -76,8 +76,8 @@ public class SkillManager : MonoBehaviour
                 {
                     if (Skills[i].ID == id)
                     {
-                        int j = Random.Range(0, 15);
-                        AddskillItem(j, false);
+                        int randomId = Random.Range(0, 15);
+                        AddskillItem(randomId, false);
                         break;
                     }
                 }
@@ -100,7 +100,7 @@ public class SkillManager : MonoBehaviour
                         }
                         else
                         {
-                            int rl = RandomGrade();
+                            int rolledLevel = RandomGrade();
 
                             // Above 2 the roll is uncapped. Otherwise it is capped by main level
                             // 0; e.g. a main level of 25 and a roll of 40 give 25. A missing key
@@ -108,16 +108,16 @@ public class SkillManager : MonoBehaviour
                             if (PlayerPrefs.GetInt("StageGradeLimit") > 2)
                             {
                                 Debug.Log("StageGradeLimit");
-                                itemToAdd.Level = rl;
+                                itemToAdd.Level = rolledLevel;
                             }
-                            else if (PlayerPrefs.GetInt("MainLevel" + 0, 1) < rl) 
+                            else if (PlayerPrefs.GetInt("MainLevel" + 0, 1) < rolledLevel) 
                             {
                                 Debug.Log("MainLevel");
                                 itemToAdd.Level = PlayerPrefs.GetInt("MainLevel" + 0, 1);
                             }
                             else
                             {
-                                itemToAdd.Level = rl;
+                                itemToAdd.Level = rolledLevel;
                             }
 
                         }
@@ -231,44 +231,44 @@ public class SkillManager : MonoBehaviour
     /// </summary>
     int RandomGrade()
     {
-        int on = UnityEngine.Random.Range(1, 10001);    // 1 ~ 10000 사이의 숫자를 랜덤으로 골라라
+        int roll = UnityEngine.Random.Range(1, 10001);    // 1 ~ 10000 사이의 숫자를 랜덤으로 골라라
 
-        int chance = 0;
+        int level = 0;
 
         // With the default fields: roll 1–30 gives 100 (0.3%), 31–300 gives 70–99, 301–1500 gives
         // 40–69, 1501–4000 gives 20–39, 4001–7000 gives 10–19, 7001–9000 gives 5–9 and 9001–10000
         // gives 1. Int Range excludes its upper bound.
-        if (on <= e_grade)
+        if (roll <= e_grade)
         {
-            chance = 1;
+            level = 1;
         }
-        if (on <= d_grade)      // 해당 범위 값을 랜덤
+        if (roll <= d_grade)      // 해당 범위 값을 랜덤
         {
-            chance = UnityEngine.Random.Range(5, 10);
+            level = UnityEngine.Random.Range(5, 10);
         }
-        if (on <= c_grade)      // 해당 범위 값을 랜덤
+        if (roll <= c_grade)      // 해당 범위 값을 랜덤
         {
-            chance = UnityEngine.Random.Range(10, 20);
+            level = UnityEngine.Random.Range(10, 20);
         }
-        if (on <= b_grade)      // 해당 범위 값을 랜덤
+        if (roll <= b_grade)      // 해당 범위 값을 랜덤
         {
-            chance = UnityEngine.Random.Range(20, 40);
+            level = UnityEngine.Random.Range(20, 40);
         }
-        if (on <= a_grade)      // 해당 범위 값을 랜덤
+        if (roll <= a_grade)      // 해당 범위 값을 랜덤
         {
-            chance = UnityEngine.Random.Range(40, 70);
+            level = UnityEngine.Random.Range(40, 70);
         }
-        if (on <= s_grade)      // 해당 범위 값을 랜덤
+        if (roll <= s_grade)      // 해당 범위 값을 랜덤
         {
-            chance = UnityEngine.Random.Range(70, 100);
+            level = UnityEngine.Random.Range(70, 100);
         }
-        if (on <= g_grade)
+        if (roll <= g_grade)
         {
-            chance = 100;
+            level = 100;
         }
 
 
-        return chance;
+        return level;
     }
 
     void LockthisSkill(SkillData thisSkill)
@@ -362,14 +362,14 @@ public class SkillManager : MonoBehaviour
                             // The slot is cleared before adding so the old skill no longer counts
                             // as held. AddskillItem then fills the first slot whose ID is -1.
                             Skills[i] = new Skill();
-                            int j = UnityEngine.Random.Range(0, 15);
-                            AddskillItem(j, false);
+                            int randomId = UnityEngine.Random.Range(0, 15);
+                            AddskillItem(randomId, false);
                         }
                     }
                     else
                     {
-                        int k = UnityEngine.Random.Range(0, 15);
-                        AddskillItem(k, false);
+                        int randomId = UnityEngine.Random.Range(0, 15);
+                        AddskillItem(randomId, false);
                     }
                 }
                 Save();

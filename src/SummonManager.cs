@@ -179,10 +179,10 @@ public class SummonManager : MonoBehaviour
     {
         // This overwrites hit points and attack with the database stats for id, then
         // reinitialises.
-        Item tempStats = UpgradeManager.instance.Upgradedatabase.FetchItemByID(id);
+        Item unitStats = UpgradeManager.instance.Upgradedatabase.FetchItemByID(id);
 
-        Unit.GetComponent<PlayerParams>().maxHpReceive = tempStats.Hp;
-        Unit.GetComponent<PlayerParams>().attackMinReceive = tempStats.Att;
+        Unit.GetComponent<PlayerParams>().maxHpReceive = unitStats.Hp;
+        Unit.GetComponent<PlayerParams>().attackMinReceive = unitStats.Att;
         Unit.GetComponent<PlayerParams>().InitParams();
     }
 
