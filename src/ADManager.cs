@@ -21,8 +21,8 @@ public class ADManager : MonoBehaviour
     public void ShowRewardedAd()
     {
         // With adPass 0 a rewarded video plays, or nothing happens if it is not ready. Any other
-        // value grants the reward at once without an ad, and closes the event chest as a finished
-        // ad does.
+        // value grants the reward at once without an ad; only eventNum 1 also closes the event
+        // chest, as a finished ad does.
         if(adPass == 0)
         {
             if (Advertisement.IsReady("rewardedVideo"))

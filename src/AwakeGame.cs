@@ -9,10 +9,10 @@ public class AwakeGame : MonoBehaviour
         // Screen never dims, and 1080 by 1920 sets a full-screen portrait resolution.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Screen.SetResolution(1080, 1920, true);
-        StartCoroutine(StepSpeed());
+        StartCoroutine(LoadStartScene());
     }
 
-    IEnumerator StepSpeed()
+    IEnumerator LoadStartScene()
     {
         yield return new WaitForSeconds(0.1f);
         SceneManager.LoadScene("Start");

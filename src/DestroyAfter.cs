@@ -6,10 +6,10 @@ public class DestroyAfter : MonoBehaviour
 {
     void Start()
     {
-        StartCoroutine(SortOfUpgradeDataLater());
+        StartCoroutine(DeactivateLater());
     }
 
-    IEnumerator SortOfUpgradeDataLater()
+    IEnumerator DeactivateLater()
     {
         yield return new WaitForSeconds(2.0f);
         // Deactivates rather than destroys the object, two seconds after Start runs.

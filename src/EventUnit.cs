@@ -35,8 +35,8 @@ public class EventUnit : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D other)
     {
         float randomPosX = Random.Range(-16f, 16f);
-        float randomPosZ = Random.Range(-20f, 20f);
-        Vector3 spawnPosition = new Vector3(randomPosX, randomPosZ);
+        float randomPosY = Random.Range(-20f, 20f);
+        Vector3 spawnPosition = new Vector3(randomPosX, randomPosY);
         transform.position = spawnPosition;
         sortingOrder.ResetRecheck();
     }

@@ -15,8 +15,8 @@ public class MainList : MonoBehaviour
 
 
     /// <summary>
-    /// Only ids 0 to 7 are handled. Any other id leaves every property at its default (0 or null),
-    /// so Title stays null and MaxLevel is 0.
+    /// Only ids 0 to 7 are handled. Any other id leaves every property as it was (0 or null on a
+    /// fresh component).
     /// </summary>
     public void MainListInit(int id)
     {

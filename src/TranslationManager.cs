@@ -1273,8 +1273,8 @@ public class TranslationManager : MonoBehaviour
             NPC_boyTextList[10] = "The more difficult the stage is, \nthe higher the probability that a monster will have a higher rating.";
         }
 
-        // Same slots as the other two blocks. Japanese fragments carry no leading space, as in
-        // textInfo 28 here.
+        // Same slots as the other two blocks. Japanese textInfo 28 carries no leading space, unlike
+        // the Korean and English forms.
         if (curTrans == 2)
         {
             //일본어
