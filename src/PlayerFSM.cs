@@ -241,8 +241,6 @@ public class PlayerFSM : MonoBehaviour
         {
             curEnemyParams = Enemy.GetComponent<PlayerParams>();
             int attackPower = myParams.GetRandomAttack();
-            curEnemyParams.SetEnemyAttack(attackPower);
-
 
             GameObject obj = UnitManager.instance.demagePlayer.GetPooledObject();
             obj.SetActive(true);
@@ -256,6 +254,8 @@ public class PlayerFSM : MonoBehaviour
             hitEffect.transform.position = new Vector3(Enemy.position.x, Enemy.position.y + 0.5f, Enemy.position.z);
             hitEffect.transform.localScale = Vector3.one;
             SoundManager.instance.PlayerHit();
+            // Dealt last: a killing hit tells this necromancer its enemy is dead, which clears Enemy.
+            curEnemyParams.SetEnemyAttack(attackPower);
         }
     }
 

@@ -304,7 +304,8 @@ public class FieldTests
     [Fact]
     public void HealAndDamageNumbersShow()
     {
-        Play.Game();
+        // A member on the field: monsters then go after a necromancer within reach.
+        Play.Game(("Member9", 1), ("Member_Grade9", 1));
         PlayerParams necro = Necro();
         necro.SetEnemyAttack(300);
         Assert.True(Until(() => GameObject.Find("demageHeal(Clone)") != null, 5.1));
@@ -312,8 +313,20 @@ public class FieldTests
 
         EnterStage();
         necro.GetComponent<PlayerFSM>().autoPlay = false;
-        Enemies().First(m => !m.M_Boss).transform.position = necro.transform.position + new Vector3(1f, 0f, 0f);
+        Transform monster = Enemies().First(m => !m.M_Boss).transform;
+        monster.position = necro.transform.position + new Vector3(1f, 0f, 0f);
+        monster.GetComponent<PlayerParams>().curHp = 100000;
         Assert.True(Until(() => GameObject.Find("demagePlayer(Clone)") != null, 2));
         Assert.Equal(necro.attackMax.ToString(), GameObject.Find("demagePlayer(Clone)").GetComponent<Text>().text);
+
+        // A killing hit on a monster that is after the necromancer still stands above it.
+        Assert.True(Until(() => monster.GetComponent<UnitFSM>().Enemy == necro.transform, 5));
+        necro.attackMax = 100000;
+        string log = "";
+        for (int i = 0; i < 30 && monster.gameObject.activeSelf; i++) log += Play.Do("wait 0.1");
+        GameObject number = Engine.Objects().First(n => n.name == "demagePlayer(Clone)" && n.GetComponentInChildren<Text>().text == "100000");
+        Assert.DoesNotContain("Error", log);
+        Assert.Equal(monster.position.x, number.transform.position.x);
+        Assert.InRange(number.transform.position.y - monster.position.y, 1f, 1.5f);
     }
 }
